@@ -62,7 +62,7 @@ public class Fun_Spinner : MonoBehaviour
         spinning = false;
         // The int Range excludes 4, so this plays Fun1, Fun2 or Fun3.
         FunBallAnim_Object.GetComponent<Animator>().Play("Fun" + Random.Range(1,4));
-        Lucky12_SoundManager.Inst.StopSFX();
+        HR_SoundManager.Inst.StopSFX();
         Invoke("SHOW_VAL", 2f);
     }
 

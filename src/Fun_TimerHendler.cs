@@ -82,7 +82,7 @@ public class Fun_TimerHendler : MonoBehaviour
                 if(!check)
                 {
                     check = true;
-                    Lucky12_SoundManager.Inst.PlaySFX_SPIN(4);
+                    HR_SoundManager.Inst.PlaySFX_SPIN(4);
                 }
                
             }

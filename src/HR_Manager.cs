@@ -452,6 +452,7 @@ public class HR_Manager : MonoBehaviour
     public void BET_SEND()
     {
         HR_SoundManager.Inst.PlaySFX(0);
+        Last_BETBOX_LIST.Clear();
         for (int i = 0; i < AllBox_LIST.Count; i++)
         {
             // Last-bet values are cleared first, so only the boxes in this bet are remembered for
@@ -469,8 +470,6 @@ public class HR_Manager : MonoBehaviour
                 BetObj.AddField(AllBox_LIST[i].myButtonName, (int.Parse(AllBox_LIST[i].Txt_MyBet.text)));
 
                 AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
-                // Last_BETBOX_LIST is never cleared here, so a box bet in several rounds appears
-                // more than once and is repeated that many times.
                 Last_BETBOX_LIST.Add(AllBox_LIST[i]);
 
             }

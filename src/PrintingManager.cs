@@ -6,6 +6,7 @@ using TMPro;
 using System.Security.Cryptography;
 using UnityEngine.SceneManagement;
 using System.Diagnostics;
+using Debug = UnityEngine.Debug;
 using ZXing.QrCode;
 using ZXing;
 using ZXing.OneD;
@@ -187,9 +188,9 @@ public class PrintingManager : MonoBehaviour
                 betsPositionsBets[i] = ticketData.GetField("card_details")[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
             }
         }
-        else if (SceneManager.GetActiveScene().name == "Roulate_Mini")
+        else if (SceneManager.GetActiveScene().name == "Roulate_Mini" || SceneManager.GetActiveScene().name == "European_Roullate")
         {
-            GS.Inst.PrintDrawTime = Roullate_Mini_Manager.Inst.Txt_DROW_TIME.text;
+            GS.Inst.PrintDrawTime = SceneManager.GetActiveScene().name == "Roulate_Mini" ? Roullate_Mini_Manager.Inst.Txt_DROW_TIME.text : EU_Manager.Inst.Txt_DROW_TIME.text;
             for (int i = 0; i < ticketData.GetField("card_details").keys.Count; i++)
             {
                 string Sp_card = Replace_Key_Roullete00(ticketData.GetField("card_details").keys[i]);
@@ -214,7 +215,7 @@ public class PrintingManager : MonoBehaviour
             GS.Inst.PrintDrawTime = HR_Manager.Inst.Txt_DROW_TIME.text;
             for (int i = 0; i < ticketData.GetField("card_details").keys.Count; i++)
             {
-                string Sp_card = ticketData.GetField("card_details").keys[i];
+                string Sp_card = Replace_Key_Horse(ticketData.GetField("card_details").keys[i]);
 
                 betsPositionsKeys[i] = Sp_card;
                 betsPositionsBets[i] = ticketData.GetField("card_details")[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
@@ -510,7 +511,7 @@ public class PrintingManager : MonoBehaviour
             }
         }
         else if (SceneManager.GetActiveScene().name == "Roulate_00" || SceneManager.GetActiveScene().name == "Roulate_0" ||
-        SceneManager.GetActiveScene().name == "EUROPEAN ROULETTE" || SceneManager.GetActiveScene().name == "Roulate_Mini")
+        SceneManager.GetActiveScene().name == "European_Roullate" || SceneManager.GetActiveScene().name == "Roulate_Mini")
         {
             string oneSpace = "           ";
             string twoSpace = "        ";

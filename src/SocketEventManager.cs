@@ -1498,7 +1498,7 @@ public class SocketEventManager : MonoBehaviour
         JSONObject json = new JSONObject();
 
         finalJson.AddField("en", "ANDAR_BAHAR_CANCEL_BET");
-        json.AddField("g_id", Roullate00_GameInfo_Manager.Inst.SelectedRow_DATA_ID);
+        json.AddField("g_id", UB_GameInfo.Inst.SelectedRow_DATA_ID);
         finalJson.AddField("data", json);
 
         return finalJson;
@@ -1659,7 +1659,7 @@ public class SocketEventManager : MonoBehaviour
         JSONObject json = new JSONObject();
 
         finalJson.AddField("en", "LUCKY_SORAT_CANCEL_BET");
-        json.AddField("g_id", Spintowin_GameInfo.Inst.SelectedRow_DATA_ID);
+        json.AddField("g_id", Sorat_GameInfo.Inst.SelectedRow_DATA_ID);
         finalJson.AddField("data", json);
 
         return finalJson;
@@ -1753,7 +1753,7 @@ public class SocketEventManager : MonoBehaviour
 
         return finalJson;
     }
-    internal JSONObject HORSE_RACING_GAME_HISTORY(bool filter, string startDate, string endDate)
+    internal JSONObject HORSE_RACING_GAME_HISTORY(bool filter = false, string startDate = "", string endDate = "")
     {
         JSONObject finalJson = new JSONObject();
         JSONObject json = new JSONObject();
@@ -1766,7 +1766,7 @@ public class SocketEventManager : MonoBehaviour
 
         return finalJson;
     }
-    internal JSONObject HORSE_RACING_REPORT(bool filter, string startDate, string endDate)
+    internal JSONObject HORSE_RACING_REPORT(bool filter = false, string startDate = "", string endDate = "")
     {
         JSONObject finalJson = new JSONObject();
         JSONObject json = new JSONObject();

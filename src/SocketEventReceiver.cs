@@ -1742,7 +1742,7 @@ public class SocketEventReceiver : MonoBehaviour
                 }
                 break;
             //===== ANDAR_BAHAR_REPORT ===== 
-            case "ANDAR_BAHAR__REPORT":
+            case "ANDAR_BAHAR_REPORT":
                 if (bool.Parse(e.GetField("err").ToString().Trim(trim_char_arr)))
                 {
                     CommenMSG.Inst.MSG("TICKET CLAIM ERROR", e.GetField("msg").ToString().Trim(trim_char_arr));

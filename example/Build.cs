@@ -1,0 +1,84 @@
+using System;
+using System.Reflection;
+using TMPro;
+using UnityEngine;
+using UnityEngine.Events;
+using UnityEngine.UI;
+
+/// <summary>
+/// What the editor does when a scene is laid out: makes objects, adds components and fills their
+/// serialized fields. Every scene builder in this folder uses these.
+/// </summary>
+public static class Build
+{
+    public static GameObject Obj(string name, Transform parent = null, bool active = true)
+    {
+        GameObject go = new GameObject(name);
+        if (parent != null)
+            go.transform.SetParent(parent);
+        go.SetActive(active);
+        return go;
+    }
+
+    /// <summary>A prefab: an asset outside every scene that Instantiate copies.</summary>
+    public static GameObject Prefab(string name)
+    {
+        GameObject go = new GameObject(name);
+        PlayerLoop.Asset(go);
+        return go;
+    }
+
+    public static T Add<T>(string name, Transform parent = null) where T : Component
+    {
+        return Obj(name, parent).AddComponent<T>();
+    }
+
+    public static Text Text(string name, Transform parent, string text = "")
+    {
+        Text t = Add<Text>(name, parent);
+        t.text = text;
+        return t;
+    }
+
+    public static TextMeshProUGUI Tmp(string name, Transform parent, string text = "")
+    {
+        TextMeshProUGUI t = Add<TextMeshProUGUI>(name, parent);
+        t.text = text;
+        return t;
+    }
+
+    public static Button Button(string name, Transform parent, UnityAction onClick)
+    {
+        Button b = Add<Button>(name, parent);
+        if (onClick != null)
+            b.onClick.AddListener(onClick);
+        return b;
+    }
+
+    /// <summary>Fills a field by name, private and inherited ones included, as the inspector does.</summary>
+    public static void Set(object target, string field, object value)
+    {
+        for (Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null)
+            {
+                f.SetValue(target, value);
+                return;
+            }
+        }
+        throw new MissingFieldException(target.GetType().Name, field);
+    }
+
+    /// <summary>Reads a field by name, private ones included.</summary>
+    public static object Get(object target, string field)
+    {
+        for (Type t = target.GetType(); t != null; t = t.BaseType)
+        {
+            FieldInfo f = t.GetField(field, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
+            if (f != null)
+                return f.GetValue(target);
+        }
+        throw new MissingFieldException(target.GetType().Name, field);
+    }
+}
