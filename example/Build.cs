@@ -15,7 +15,7 @@ public static class Build
     {
         GameObject go = new GameObject(name);
         if (parent != null)
-            go.transform.SetParent(parent);
+            go.transform.SetParent(parent, false);
         go.SetActive(active);
         return go;
     }

@@ -1,0 +1,104 @@
+using System.Collections.Generic;
+using UnityEngine;
+using UnityEngine.UI;
+using B = Build;
+
+/// <summary>
+/// The FunTarget scene: the wheel, the countdown, the board (chips and the numbers 0-9), the
+/// last ten results, the winner screen and the info panel.
+/// </summary>
+public static class Scene_FunTarget
+{
+    public static void Build()
+    {
+        Transform root = B.Obj("FunTarget").transform;
+
+        // Sound: SFX 0 button, 2 spin, 3 winner, 4 last-10-seconds warning.
+        HR_SoundManager sound = B.Add<HR_SoundManager>("SoundManager", root);
+        sound.BG = Clips("BG", 1);
+        B.Set(sound, "SFX", Clips("SFX", 5));
+        sound.BGAudio = B.Add<AudioSource>("BGAudio", sound.transform);
+        sound.SFXAudio = B.Add<AudioSource>("SFXAudio", sound.transform);
+        sound.SFXAdio_spin = B.Add<AudioSource>("SFXAudio_Spin", sound.transform);
+
+        // Wheel: 20 slots of 18 degrees; the ball animator plays Fun1-3 when it stops.
+        Fun_Spinner spinner = B.Add<Fun_Spinner>("Fun_Spinner", root);
+        spinner.Spin_Rect = B.Add<Image>("Wheel", spinner.transform).GetComponent<RectTransform>();
+        spinner.animationCurves = new List<AnimationCurve> { AnimationCurve.EaseInOut(0, 0, 1, 1) };
+        spinner.FunBallAnim_Object = B.Obj("FunBall", spinner.transform, false);
+        spinner.FunBallAnim_Object.AddComponent<Animator>();
+
+        Fun_TimerHendler timer = B.Add<Fun_TimerHendler>("Fun_Timer", root);
+        B.Set(timer, "TXT_Timer_Counter", B.Text("Txt_Timer", timer.transform, "0"));
+
+        Fun_History history = B.Add<Fun_History>("Fun_History", root);
+        history.Txt_History_List = new List<Text>();
+        for (int i = 0; i < 10; i++)
+            history.Txt_History_List.Add(B.Text("Txt_History_" + i, history.transform));
+
+        // Info panel, shut (scale 0) until BTN_INFO; one row prefab for history and report.
+        Fun_GameInfo info = B.Add<Fun_GameInfo>("Fun_GameInfo", root);
+        info.transform.localScale = Vector3.zero;
+        GameObject row = B.Prefab("PFB_Fun_Row");
+        row.AddComponent<Image>();
+        row.AddComponent<Button>();
+        B.Text("Txt_Row", row.transform);
+        B.Set(info, "PFB_ROW", row);
+        B.Set(info, "Game_InfoContent", B.Obj("Game_InfoContent", info.transform).transform);
+        B.Button("BTN_INFO_HISTORY", info.transform, info.CLICK_GAME_HISTORY);
+        B.Button("BTN_INFO_REPORT", info.transform, info.CLICK_GAME_REPORT);
+        B.Button("BTN_INFO_CLAIM", info.transform, info.CLICK_SINGLE_CLAIM);
+        B.Button("BTN_INFO_ALL_CLAIM", info.transform, info.CLICK_ALL_CLAIM);
+        B.Button("BTN_INFO_CANCEL", info.transform, info.CLICK_CENCEL_BET);
+        B.Button("BTN_INFO_CLOSE", info.transform, info.CLOSE_INFO_SCREEN);
+
+        // Board
+        Fun_Manager m = B.Add<Fun_Manager>("Fun_Manager", root);
+        B.Set(m, "TxtGameID", B.Tmp("TxtGameID", root));
+        B.Set(m, "TxtTotalBalance", B.Tmp("TxtTotalBalance", root, "0"));
+        B.Set(m, "TxtWinChips", B.Tmp("TxtWinChips", root, "0"));
+        B.Set(m, "TxtPlayChips", B.Tmp("TxtPlayChips", root, "0"));
+        B.Set(m, "Txt_DROW_TIME", B.Tmp("Txt_DROW_TIME", root));
+        m.TxtAdminText = B.Text("TxtAdminText", root);
+        B.Set(m, "Txt_SpinValue", B.Text("Txt_SpinValue", root));
+        // Auto claim starts off: wins wait in the win field for a claim.
+        Toggle ac = B.Add<Toggle>("Toggle_AC", root);
+        ac.isOn = false;
+        B.Set(m, "Toggle_AC", ac);
+        m.SpinDimondAnimator = B.Add<Animator>("SpinDimond", root);
+        m.SpinDimondAnimator.enabled = false;
+
+        List<Button> numbers = new List<Button>();
+        List<Text> stakes = new List<Text>();
+        for (int i = 0; i < 10; i++)
+        {
+            int n = i;
+            numbers.Add(B.Button("Number_" + n, root, () => m.ADD_CHIP(n)));
+            stakes.Add(B.Text("Txt_Stake_" + n, numbers[n].transform, "0"));
+        }
+        B.Set(m, "Number_BTN_LIST", numbers);
+        B.Set(m, "Txt_Stake_LIST", stakes);
+        foreach (int v in new[] { 10, 20, 50, 100, 500 })
+            B.Text("Txt_Chip", B.Button("Chip_" + v, root, () => m.SELECT_CHIP(v)).transform, v.ToString());
+
+        m.BTN_BET = B.Button("BTN_BET", root, m.BET_SEND);
+        m.BTN_CLEAR = B.Button("BTN_CLEAR", root, m.CLICK_CLEAR);
+        m.BTN_CENCEL_BET = B.Button("BTN_CENCEL_BET", root, m.CLICK_CENCEL_BET);
+        B.Button("BTN_CLOSE", root, m.CLOSE_GAME);
+        B.Button("BTN_INFO", root, info.OPEN_INFO_SCREEN);
+
+        GameObject winner = B.Obj("WinnerScreen", root);
+        winner.transform.localScale = Vector3.zero;
+        B.Set(m, "WinnerScreen", winner);
+        B.Set(m, "Txt_WinnerNumber", B.Text("Txt_WinnerNumber", winner.transform));
+        B.Set(m, "Txt_WinAmount", B.Text("Txt_WinAmount", winner.transform));
+    }
+
+    static AudioClip[] Clips(string name, int count)
+    {
+        AudioClip[] clips = new AudioClip[count];
+        for (int i = 0; i < count; i++)
+            clips[i] = AudioClip.Create(name + i, 1, 1, 44100, false);
+        return clips;
+    }
+}
