@@ -108,12 +108,7 @@ public class SocketHandler : MonoBehaviour
 
     void SEND_HEART_BEAT()
     {
-        // A closed link is opened again; the server answers each hb with hb.
-        if (_socketState == SocketState.Closed)
-        {
-            CONNECT();
-            return;
-        }
+        // The server answers each hb with hb.
         isPongReceived = false;
         JSONObject hb = new JSONObject();
         hb.AddField("en", "hb");

@@ -27,11 +27,12 @@ public sealed class World : IDisposable
     {
         Server = new GameServer(new ServerOptions { Port = 0, RoundWait = wait, BetTime = bet, SpinTime = spin, ResultTime = result });
         Server.Start();
+        Application.logMessageReceived += Collect;
         Program.RealTime = false;
         PlayerLoop.Reset();
         Scenes.Register("127.0.0.1", Server.Port);
         SceneManager.LoadScene(0);
-        Assert.True(Until(() => SceneManager.GetActiveScene().name == "Login"));
+        Assert.True(Until(() => SceneManager.GetActiveScene().name == "Login" && SocketHandler.Inst._socketState == SocketState.Running));
     }
 
     /// <summary>Steps frames, letting the network answer, until cond holds.</summary>
@@ -67,8 +68,18 @@ public sealed class World : IDisposable
 
     public T Find<T>(string name) where T : Component => GameObject.Find(name).GetComponent<T>();
 
+    /// <summary>Every error a script logged or threw while this world ran.</summary>
+    public readonly System.Collections.Generic.List<string> Errors = new System.Collections.Generic.List<string>();
+
+    void Collect(string message, string stack, LogType type)
+    {
+        if (type == LogType.Error)
+            Errors.Add(message);
+    }
+
     public void Dispose()
     {
+        Application.logMessageReceived -= Collect;
         PlayerLoop.Reset();
         Server.Dispose();
     }

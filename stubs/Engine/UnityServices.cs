@@ -16,9 +16,11 @@ namespace UnityEngine
 
     public static class Debug
     {
-        public static void Log(object message) { Console.WriteLine(message); }
-        public static void LogError(object message) { Console.WriteLine("Error: " + message); }
+        public static void Log(object message) { Console.WriteLine(message); Application.Raise(message + "", LogType.Log); }
+        public static void LogError(object message) { Console.WriteLine("Error: " + message); Application.Raise(message + "", LogType.Error); }
     }
+
+    public enum LogType { Error, Assert, Warning, Log, Exception }
 
     public enum KeyCode
     {
@@ -144,6 +146,10 @@ namespace UnityEngine
 
     public static class Application
     {
+        public delegate void LogCallback(string condition, string stackTrace, LogType type);
+        public static event LogCallback logMessageReceived;
+        internal static void Raise(string message, LogType type) { logMessageReceived?.Invoke(message, "", type); }
+
         static string _dataPath;
 
         /// <summary>The repo's src folder (the one holding Game.csproj); settable.</summary>
