@@ -14,13 +14,14 @@ public class PrintingTests
     [Fact]
     public void HorseBetPrintsTicketWithReadableBarcode()
     {
-        if (Directory.Exists(World.PrintOut)) Directory.Delete(World.PrintOut, true);
         using World w = new World();
         w.Sit("HorseRacing");
         Assert.True(w.Until(() => HR_Manager.Inst.GameID != "" && HR_Manager.Inst.CLICK_ACTION && HR_Manager.Inst._Bet_Area_view.activeSelf));
+        string[] before = Printed();
         w.Do("click 7", "click 7", "press BTN_BET");
-        Assert.True(w.Until(() => Printed().Length == 1, 3));
-        string ticket = Printed()[0];
+        string Mine() => Printed().Except(before).FirstOrDefault(p => p.Contains(Application.dataPath + "/"));
+        Assert.True(w.Until(() => Mine() != null, 3));
+        string ticket = Mine();
         string id = Regex.Match(ticket, @"Ticket Id : (\S+)").Groups[1].Value;
         Assert.Equal(10, id.Length);
         foreach (string line in new[] { "Game Name : HORSE RACING", "Total Point : 20", "  7 LUCKY           20", "[barcode " })
@@ -29,9 +30,10 @@ public class PrintingTests
         Assert.Equal((155, 50), (png.Width, png.Height));
         Result read = new BarcodeReaderGeneric().Decode(new RGBLuminanceSource(png.Data, 155, 50, RGBLuminanceSource.BitmapFormat.RGBA32));
         Assert.Equal(id, read?.Text);
-        File.Delete(Path.Combine(World.PrintOut, "paint.log"));
+        string log = Path.Combine(World.PrintOut, "paint.log");
+        int logged = File.Exists(log) ? File.ReadAllText(log).Length : 0;
         PrintingManager.Instance.PrintBarcode();
-        Assert.StartsWith("printed ", File.ReadAllText(Path.Combine(World.PrintOut, "paint.log")));
+        Assert.StartsWith("printed ", File.ReadAllText(log).Substring(logged));
         Assert.False(w.Find<TMP_InputField>("InputTicket").isFocused);
         w.Do("key LeftShift");
         Assert.True(w.Find<TMP_InputField>("InputTicket").isFocused);
