@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
 using B = Build;
@@ -32,22 +33,21 @@ public static class Scene_FunTarget
         B.Set(timer, "TXT_Timer_Counter", B.Text("Txt_Timer", timer.transform, "0"));
 
         Fun_History history = B.Add<Fun_History>("Fun_History", root);
-        history.Txt_History_List = new List<Text>();
+        history.Txt_History_List = new List<TextMeshProUGUI>();
         for (int i = 0; i < 10; i++)
-            history.Txt_History_List.Add(B.Text("Txt_History_" + i, history.transform));
+            history.Txt_History_List.Add(B.Tmp("Txt_History_" + i, history.transform));
 
-        // Info panel, shut (scale 0) until BTN_INFO; one row prefab for history and report.
+        // Info panel, shut (scale 0) until BTN_INFO; the ten tables' panel and rows ROW_1, ROW_2, ...
         Fun_GameInfo info = B.Add<Fun_GameInfo>("Fun_GameInfo", root);
         info.transform.localScale = Vector3.zero;
-        GameObject row = B.Prefab("PFB_Fun_Row");
-        row.AddComponent<Image>();
-        row.AddComponent<Button>();
-        B.Text("Txt_Row", row.transform);
-        B.Set(info, "PFB_ROW", row);
-        B.Set(info, "Game_InfoContent", B.Obj("Game_InfoContent", info.transform).transform);
+        B.Obj("Game_InfoContent", info.transform);
+        B.Set(info, "PFB_GAME_HIST", Scene_Tables.Row<HR_PFB_History>("PFB_GAME_HIST", "TxtTick_ID", "TxtGame_ID", "Txt_Played", "Txt_Won", "Txt_End",
+            "Txt_Status", "Txt_Drow_TIme", "Txt_Ticket_Time", "Txt_Result"));
+        B.Set(info, "PFB_GAME_REPORT", Scene_Tables.Row<HR_PFB_Report>("PFB_GAME_REPORT", "TxtName", "TxtPlay", "TxtWin", "TxtClaim", "TxtUnClaim", "TxtEnd",
+            "TxtCOMM", "TxtNTP"));
         B.Button("BTN_INFO_HISTORY", info.transform, info.CLICK_GAME_HISTORY);
         B.Button("BTN_INFO_REPORT", info.transform, info.CLICK_GAME_REPORT);
-        B.Button("BTN_INFO_CLAIM", info.transform, info.CLICK_SINGLE_CLAIM);
+        B.Button("BTN_INFO_CLAIM", info.transform, info.CLICK_CLAIM);
         B.Button("BTN_INFO_ALL_CLAIM", info.transform, info.CLICK_ALL_CLAIM);
         B.Button("BTN_INFO_CANCEL", info.transform, info.CLICK_CENCEL_BET);
         B.Button("BTN_INFO_CLOSE", info.transform, info.CLOSE_INFO_SCREEN);
@@ -85,7 +85,7 @@ public static class Scene_FunTarget
         m.BTN_CLEAR = B.Button("BTN_CLEAR", root, m.CLICK_CLEAR);
         m.BTN_CENCEL_BET = B.Button("BTN_CENCEL_BET", root, m.CLICK_CENCEL_BET);
         B.Button("BTN_CLOSE", root, m.CLOSE_GAME);
-        B.Button("BTN_INFO", root, info.OPEN_INFO_SCREEN);
+        B.Button("BTN_INFO", root, info.CLICK_GAME_HISTORY);
 
         GameObject winner = B.Obj("WinnerScreen", root);
         winner.transform.localScale = Vector3.zero;

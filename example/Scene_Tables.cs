@@ -79,7 +79,7 @@ public static class Scene_Tables
     }
 
     /// <summary>A row prefab: a button with one Text a field of its row script.</summary>
-    static GameObject Row<T>(string name, params string[] fields) where T : Component
+    internal static GameObject Row<T>(string name, params string[] fields) where T : Component
     {
         GameObject row = B.Prefab(name);
         row.AddComponent<Image>();
