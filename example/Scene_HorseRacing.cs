@@ -8,14 +8,15 @@ using B = Build;
 /// The HorseRacing scene. Board (world pixels, y below 500): horse boxes "1".."12" (upper row 1-6,
 /// lower row 7-12), UpperArrow/LowerArrow, chips Chip_10..Chip_1000, BTN_CLEAR/DOUBLE/BET/REPET.
 /// Race (y 700, in Running_Area): the ground scrolls left and its Finish_Line meets FinishLine_Trigger
-/// RACE_TIME seconds after the start, when the pack runs over Slomotion_Trigger to the line.
+/// when the race time is up (the race starts the ground at the rejoin list's entry for its timer),
+/// as the pack runs over Slomotion_Trigger to the line.
 /// </summary>
 public static class Scene_HorseRacing
 {
     // PACK_DRIFT: the pack's speed while the ground scrolls, MySpeed 0.5 times HR_All_Horse_Move's 40 px/s.
     const float RACE_Y = 700, FINISH_X = 800, GROUND_SPEED = 300, PACK_X = 100, PACK_DRIFT = 0.5f * 40;
-    // The race length the ground is laid out for (the server's default race time); rejoin lists
-    // cover REJOIN_SECONDS seconds left.
+    // The race length the ground is laid out for from x 0 (the server's default race time); rejoin
+    // lists cover REJOIN_SECONDS seconds left, the ground's for races of any length up to that.
     const int RACE_TIME = 10, REJOIN_SECONDS = 120;
 
     static readonly string[] Horse_Names = { "TOOFAN", "RANGEELA", "ARJUN", "ROYAL", "TARZAN", "CHETAK", "LUCKY", "BAAZIGAR", "JEET", "TIGER", "ROCKY", "LUNA" };
@@ -186,7 +187,7 @@ public static class Scene_HorseRacing
         for (int left = 0; left < REJOIN_SECONDS; left++)
         {
             float run = Mathf.Max(RACE_TIME - left, 0);
-            m.Ground_Rejoin_PosX_List.Add(-GROUND_SPEED * run);
+            m.Ground_Rejoin_PosX_List.Add(-GROUND_SPEED * (RACE_TIME - left));
             m.Horse_Rejoin_PosX_List.Add(PACK_X + PACK_DRIFT * run);
         }
 

@@ -2064,6 +2064,8 @@ public class SocketEventReceiver : MonoBehaviour
                     // The bet area is closed before the race starts, so no bets are taken during
                     // the run.
                     HR_Manager.Inst._Bet_Area_view_ON(false);
+                    // The ground is set so its finish line comes when the race time is up.
+                    HR_GroundManager.Inst.SET_REJOIN_POSITION(HR_Manager.Inst.Ground_Rejoin_PosX_List[timer]);
                     HR_Manager.Inst.START_RACE();
                     break;
                 }
@@ -2152,6 +2154,7 @@ public class SocketEventReceiver : MonoBehaviour
                 // zeroed. History is then reloaded.
                 HR_Manager.Inst.CONGO_WINNING(data);
                 HR_Manager.Inst.BetPlaced = false;
+                HR_Manager.Inst.TotalWin_Chips = 0;
                 HR_Manager.Inst.TxtWinChips.text = "0";
                 HR_Manager.Inst.TxtPlayChips.text = "0";
                 HR_GameInfo_Manager.Inst.CLICK_GAME_HISTORY();
