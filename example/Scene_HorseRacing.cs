@@ -32,6 +32,9 @@ public static class Scene_HorseRacing
         sound.BGAudio = B.Add<AudioSource>("BGAudio", sound.transform);
         sound.SFXAudio = B.Add<AudioSource>("SFXAudio", sound.transform);
         sound.SFXAdio_spin = B.Add<AudioSource>("SFXAudio_Spin", sound.transform);
+        Toggle mute = B.Add<Toggle>("Toggle_Mute", root);
+        mute.isOn = false;
+        mute.onValueChanged.AddListener(sound.MuteUnmuteAudio);
         B.Add<HR_EventSetup>("EventSetup", root);
 
         HR_Manager m = B.Add<HR_Manager>("HR_Manager", root);

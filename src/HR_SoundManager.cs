@@ -57,7 +57,7 @@ public class HR_SoundManager : MonoBehaviour
     /// <summary>
     /// The spin source is not muted here.
     /// </summary>
-    internal void MuteUnmuteAudio(bool tag)
+    public void MuteUnmuteAudio(bool tag)
     {
         BGAudio.mute = tag;
         SFXAudio.mute = tag;
