@@ -531,7 +531,7 @@ public class PrintingManager : MonoBehaviour
                     // The padding is picked from the key length after Replace_Key_Roullete00
                     // shortens the long names. For example, "2T1_FR" (6 characters) gets five
                     // spaces.
-                    if (betsPositionsKeys[i].Length == 2)
+                    if (betsPositionsKeys[i].Length <= 2)
                     {
                         space = oneSpace;
                     }

@@ -13,16 +13,6 @@ public class Roullate_Mini_Manager : Table_Manager
     // The number the ball was last put on; WINNER_DECLARE puts it back there while Take is false.
     public string Win_wheel_Number = "";
 
-    public override void WINNING_SCREEN(JSONObject data)
-    {
-        // As the receiver does on the Roulette 00 table before its winner screen.
-        if (!Take)
-        {
-            Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(Win_wheel_Number);
-        }
-        base.WINNING_SCREEN(data);
-    }
-
     public override void SHOW_SPINED_VALUE()
     {
         base.SHOW_SPINED_VALUE();

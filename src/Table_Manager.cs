@@ -187,7 +187,7 @@ public abstract class Table_Manager : MonoBehaviour
         return Win_X == "1" ? Win_Card : Win_Card + " x" + Win_X;
     }
 
-    public virtual void WINNING_SCREEN(JSONObject data)
+    public void WINNING_SCREEN(JSONObject data)
     {
         TxtAdminText.text = "Winner declared";
         SET_WIN_CARD(data);
