@@ -81,4 +81,19 @@ public static class Build
         }
         throw new MissingFieldException(target.GetType().Name, field);
     }
+
+    /// <summary>A table's HR_SoundManager with blank clips (BG 0, SFX 0-4) and its three sources.</summary>
+    public static HR_SoundManager Sound(Transform root)
+    {
+        HR_SoundManager sound = Add<HR_SoundManager>("SoundManager", root);
+        sound.BG = new[] { AudioClip.Create("BG0", 1, 1, 44100, false) };
+        AudioClip[] sfx = new AudioClip[5];
+        for (int i = 0; i < sfx.Length; i++)
+            sfx[i] = AudioClip.Create("SFX" + i, 1, 1, 44100, false);
+        Set(sound, "SFX", sfx);
+        sound.BGAudio = Add<AudioSource>("BGAudio", sound.transform);
+        sound.SFXAudio = Add<AudioSource>("SFXAudio", sound.transform);
+        sound.SFXAdio_spin = Add<AudioSource>("SFXAudio_Spin", sound.transform);
+        return sound;
+    }
 }

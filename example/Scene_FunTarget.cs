@@ -15,12 +15,7 @@ public static class Scene_FunTarget
         Transform root = B.Obj("FunTarget").transform;
 
         // Sound: SFX 0 button, 2 spin, 3 winner, 4 last-10-seconds warning.
-        HR_SoundManager sound = B.Add<HR_SoundManager>("SoundManager", root);
-        sound.BG = Clips("BG", 1);
-        B.Set(sound, "SFX", Clips("SFX", 5));
-        sound.BGAudio = B.Add<AudioSource>("BGAudio", sound.transform);
-        sound.SFXAudio = B.Add<AudioSource>("SFXAudio", sound.transform);
-        sound.SFXAdio_spin = B.Add<AudioSource>("SFXAudio_Spin", sound.transform);
+        B.Sound(root);
 
         // Wheel: 20 slots of 18 degrees; the ball animator plays Fun1-3 when it stops.
         Fun_Spinner spinner = B.Add<Fun_Spinner>("Fun_Spinner", root);
@@ -92,13 +87,5 @@ public static class Scene_FunTarget
         B.Set(m, "WinnerScreen", winner);
         B.Set(m, "Txt_WinnerNumber", B.Text("Txt_WinnerNumber", winner.transform));
         B.Set(m, "Txt_WinAmount", B.Text("Txt_WinAmount", winner.transform));
-    }
-
-    static AudioClip[] Clips(string name, int count)
-    {
-        AudioClip[] clips = new AudioClip[count];
-        for (int i = 0; i < count; i++)
-            clips[i] = AudioClip.Create(name + i, 1, 1, 44100, false);
-        return clips;
     }
 }

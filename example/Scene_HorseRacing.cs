@@ -26,12 +26,7 @@ public static class Scene_HorseRacing
         Transform root = B.Obj("HorseRacing").transform;
 
         // Sound: SFX 0 button, 1 betting closed, 2 race start, 3 winner, 4 box click.
-        HR_SoundManager sound = B.Add<HR_SoundManager>("SoundManager", root);
-        sound.BG = Clips("BG", 1);
-        B.Set(sound, "SFX", Clips("SFX", 5));
-        sound.BGAudio = B.Add<AudioSource>("BGAudio", sound.transform);
-        sound.SFXAudio = B.Add<AudioSource>("SFXAudio", sound.transform);
-        sound.SFXAdio_spin = B.Add<AudioSource>("SFXAudio_Spin", sound.transform);
+        HR_SoundManager sound = B.Sound(root);
         Toggle mute = B.Add<Toggle>("Toggle_Mute", root);
         mute.isOn = false;
         mute.onValueChanged.AddListener(sound.MuteUnmuteAudio);
@@ -288,13 +283,5 @@ public static class Scene_HorseRacing
         for (int i = 0; i < count; i++)
             list.Add(new Sprite { name = name + i });
         return list;
-    }
-
-    static AudioClip[] Clips(string name, int count)
-    {
-        AudioClip[] clips = new AudioClip[count];
-        for (int i = 0; i < count; i++)
-            clips[i] = AudioClip.Create(name + i, 1, 1, 44100, false);
-        return clips;
     }
 }
