@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// Info panel of the ten other tables, as HR_GameInfo_Manager is of the horse table: past tickets
+/// Info panel of the ten other tables and Fun Target, as HR_GameInfo_Manager is of the horse table: past tickets
 /// (history) and the report, in rows of the horse table's row prefabs. A history row click selects
 /// that ticket for cancel. Each table's panel holds its own Inst and its requests.
 /// </summary>
