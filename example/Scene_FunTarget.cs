@@ -35,17 +35,7 @@ public static class Scene_FunTarget
         // Info panel, shut (scale 0) until BTN_INFO; the ten tables' panel and rows ROW_1, ROW_2, ...
         Fun_GameInfo info = B.Add<Fun_GameInfo>("Fun_GameInfo", root);
         info.transform.localScale = Vector3.zero;
-        B.Obj("Game_InfoContent", info.transform);
-        B.Set(info, "PFB_GAME_HIST", Scene_Tables.Row<HR_PFB_History>("PFB_GAME_HIST", "TxtTick_ID", "TxtGame_ID", "Txt_Played", "Txt_Won", "Txt_End",
-            "Txt_Status", "Txt_Drow_TIme", "Txt_Ticket_Time", "Txt_Result"));
-        B.Set(info, "PFB_GAME_REPORT", Scene_Tables.Row<HR_PFB_Report>("PFB_GAME_REPORT", "TxtName", "TxtPlay", "TxtWin", "TxtClaim", "TxtUnClaim", "TxtEnd",
-            "TxtCOMM", "TxtNTP"));
-        B.Button("BTN_INFO_HISTORY", info.transform, info.CLICK_GAME_HISTORY);
-        B.Button("BTN_INFO_REPORT", info.transform, info.CLICK_GAME_REPORT);
-        B.Button("BTN_INFO_CLAIM", info.transform, info.CLICK_CLAIM);
-        B.Button("BTN_INFO_ALL_CLAIM", info.transform, info.CLICK_ALL_CLAIM);
-        B.Button("BTN_INFO_CANCEL", info.transform, info.CLICK_CENCEL_BET);
-        B.Button("BTN_INFO_CLOSE", info.transform, info.CLOSE_INFO_SCREEN);
+        Scene_Tables.InfoPanel(info, "BTN_INFO_");
 
         // Board
         Fun_Manager m = B.Add<Fun_Manager>("Fun_Manager", root);

@@ -50,17 +50,7 @@ public static class Scene_Tables
         // Info panel, shut (scale 0) until BTN_INFO; the horse table's row prefabs.
         TI info = B.Add<TI>(typeof(TI).Name, root);
         info.transform.localScale = Vector3.zero;
-        B.Obj("Game_InfoContent", info.transform);
-        B.Set(info, "PFB_GAME_HIST", Row<HR_PFB_History>("PFB_GAME_HIST", "TxtTick_ID", "TxtGame_ID", "Txt_Played", "Txt_Won", "Txt_End",
-            "Txt_Status", "Txt_Drow_TIme", "Txt_Ticket_Time", "Txt_Result"));
-        B.Set(info, "PFB_GAME_REPORT", Row<HR_PFB_Report>("PFB_GAME_REPORT", "TxtName", "TxtPlay", "TxtWin", "TxtClaim", "TxtUnClaim", "TxtEnd",
-            "TxtCOMM", "TxtNTP"));
-        B.Button("BTN_HISTORY", info.transform, info.CLICK_GAME_HISTORY);
-        B.Button("BTN_REPORT", info.transform, info.CLICK_GAME_REPORT);
-        B.Button("BTN_CLAIM", info.transform, info.CLICK_CLAIM);
-        B.Button("BTN_ALL_CLAIM", info.transform, info.CLICK_ALL_CLAIM);
-        B.Button("BTN_CANCEL", info.transform, info.CLICK_CENCEL_BET);
-        B.Button("BTN_INFO_CLOSE", info.transform, info.CLOSE_INFO_SCREEN);
+        InfoPanel(info, "BTN_");
 
         TM m = B.Add<TM>(typeof(TM).Name, root);
         foreach (string field in new[] { "TxtGameID", "TxtTotalBalance", "TxtWinChips", "TxtPlayChips", "Txt_DROW_TIME", "Txt_UserName", "TxtTimer", "TxtResult" })
@@ -78,8 +68,24 @@ public static class Scene_Tables
         return m;
     }
 
+    /// <summary>The info panel's rows content, its row prefabs and its buttons, named prefix + HISTORY, REPORT, ...</summary>
+    internal static void InfoPanel(Table_GameInfo info, string prefix)
+    {
+        B.Obj("Game_InfoContent", info.transform);
+        B.Set(info, "PFB_GAME_HIST", Row<HR_PFB_History>("PFB_GAME_HIST", "TxtTick_ID", "TxtGame_ID", "Txt_Played", "Txt_Won", "Txt_End",
+            "Txt_Status", "Txt_Drow_TIme", "Txt_Ticket_Time", "Txt_Result"));
+        B.Set(info, "PFB_GAME_REPORT", Row<HR_PFB_Report>("PFB_GAME_REPORT", "TxtName", "TxtPlay", "TxtWin", "TxtClaim", "TxtUnClaim", "TxtEnd",
+            "TxtCOMM", "TxtNTP"));
+        B.Button(prefix + "HISTORY", info.transform, info.CLICK_GAME_HISTORY);
+        B.Button(prefix + "REPORT", info.transform, info.CLICK_GAME_REPORT);
+        B.Button(prefix + "CLAIM", info.transform, info.CLICK_CLAIM);
+        B.Button(prefix + "ALL_CLAIM", info.transform, info.CLICK_ALL_CLAIM);
+        B.Button(prefix + "CANCEL", info.transform, info.CLICK_CENCEL_BET);
+        B.Button("BTN_INFO_CLOSE", info.transform, info.CLOSE_INFO_SCREEN);
+    }
+
     /// <summary>A row prefab: a button with one Text a field of its row script.</summary>
-    internal static GameObject Row<T>(string name, params string[] fields) where T : Component
+    static GameObject Row<T>(string name, params string[] fields) where T : Component
     {
         GameObject row = B.Prefab(name);
         row.AddComponent<Image>();
