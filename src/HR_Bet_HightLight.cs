@@ -84,12 +84,23 @@ public class HR_Bet_HightLight : MonoBehaviour
     }
     public void ON_CLICK_RIGHT_MOUSE_BUTTON()
     {
-        if (Txt_MyBet.text != "0")
+        if (Txt_MyBet.text != "0" && int.Parse(Txt_MyBet.text.ToString()) > HR_Manager.Inst.Selected_Bet_Amount)
+        {
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - HR_Manager.Inst.Selected_Bet_Amount).ToString();
+            if (!HR_Manager.Inst.Play_Plus)
+            {
+                HR_Manager.Inst.TxtPlayChips.text = "0";
+                HR_Manager.Inst.Play_Plus = true;
+            }
+            HR_Manager.Inst.TxtPlayChips.text = (int.Parse(HR_Manager.Inst.TxtPlayChips.text) - HR_Manager.Inst.Selected_Bet_Amount).ToString();
+            HR_Manager.Inst.TxtTotalBalance.text = ((float.Parse(HR_Manager.Inst.TxtTotalBalance.text)) + HR_Manager.Inst.Selected_Bet_Amount).ToString();
+        }
+        else if (Txt_MyBet.text != "0")
         {
             HR_Manager.Inst.TxtPlayChips.text = (int.Parse(HR_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
             HR_Manager.Inst.TxtTotalBalance.text = ((float.Parse(HR_Manager.Inst.TxtTotalBalance.text)) + int.Parse(Txt_MyBet.text)).ToString();   
+            Txt_MyBet.text = "0";
         }
-        Txt_MyBet.text = "0";
         HR_Manager.Inst.Play_Plus = true;
     }
 

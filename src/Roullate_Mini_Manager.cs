@@ -10,14 +10,13 @@ public class Roullate_Mini_Manager : Table_Manager
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.ROULETTE_MINI_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.ROULETTE_MINI_CLOSE_GAME(); }
 
-    // The number the ball was last put on; WINNER_DECLARE puts it back there while Take is false.
+    // The claim reply stores the last drawn number here.
     public string Win_wheel_Number = "";
 
     public override void SHOW_SPINED_VALUE()
     {
         base.SHOW_SPINED_VALUE();
-        Win_wheel_Number = Win_Card;
-        Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(Win_wheel_Number);
+        Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(Win_Card);
     }
 }
 

@@ -1068,10 +1068,6 @@ public class SocketEventReceiver : MonoBehaviour
                 break;
 
             case "ROULETTE_ZERO_3D_WINNER_DECLARE":
-                if (!Roullate_Mini_Manager.Inst.Take)
-                {
-                    Roullate_Mini_ResultSpinner.Inst.ResultBallSwap(Roullate_Mini_Manager.Inst.Win_wheel_Number);
-                }
                 Roullate_Mini_Manager.Inst.WINNING_SCREEN(data);
                 break;
 

@@ -66,6 +66,8 @@ public abstract class Table_Manager : MonoBehaviour
         GS.Inst._userData.TotalChips = double.Parse(GET(data, "total_wallet")) + TotalWin_Chips;
         TotalPlay_Chips = double.Parse(GET(data, "user_total_bet_amount"));
         BetPlaced = TotalPlay_Chips > 0;
+        TxtWinChips.text = TotalWin_Chips.ToString();
+        TxtPlayChips.text = TotalPlay_Chips.ToString();
         Txt_DROW_TIME.text = "Draw Time :" + GET(data, "next_deal_time");
         GameMainTimer = int.Parse(GET(data, "timer"));
 
@@ -90,14 +92,13 @@ public abstract class Table_Manager : MonoBehaviour
     }
 
     /// <summary>
-    /// Fills the board from current fields: game id, the user's chips, win and play.
+    /// Fills the header from current fields: game id, the user's chips and name. Win and play are
+    /// written where they change.
     /// </summary>
     public void Board_TEXT_DATA_SET()
     {
         TxtGameID.text = "GAME ID : " + GameID;
         TxtTotalBalance.text = GS.Inst._userData.TotalChips.ToString();
-        TxtWinChips.text = TotalWin_Chips.ToString();
-        TxtPlayChips.text = TotalPlay_Chips.ToString();
         Txt_UserName.text = "Name :  " + GS.Inst._userData.Name;
     }
     #endregion

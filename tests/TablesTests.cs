@@ -156,7 +156,6 @@ public class TablesTests
 
     [Theory]
     [InlineData("Roulate_00", "ROULETTE_", "LOSE")]
-    [InlineData("Roulate_Mini", "ROULETTE_ZERO_3D_", "LOSS")]
     public void WinnerDeclareTakesTheBallBackUnlessTake(string scene, string p, string lose)
     {
         using World w = new World(0.5, 30);
@@ -179,6 +178,21 @@ public class TablesTests
             Assert.True(w.Until(() => m.TxtAdminText.text == "Winner declared"));
             Assert.Equal(take ? Vector3.zero : slot, s.Ball.localPosition);
         }
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void ClaimedWinStaysZeroAfterWalletUpdate()
+    {
+        using World w = new World(0.5, 30);
+        w.Sit("16LuckyCards");
+        Table_Manager m = M;
+        w.Send(Msg("LUCKY_CARD_WIN", "'win_amount':150,'total_win_amount':150,'take':true"));
+        Assert.True(w.Until(() => m.TxtWinChips.text == "150"));
+        w.Send(Msg("LUCKY_CARD_16_CLAIM", "'last_win_cards':[" + string.Join(",", Enumerable.Repeat("'c-11|1|10:00'", 10)) + "]"));
+        w.Send(Msg("UPDATED_WALLET", "'chips':1150,'game_winning':0"));
+        Assert.True(w.Until(() => m.TxtTotalBalance.text == "1150"));
+        Assert.Equal("WIN : ₹ 0", m.TxtWinChips.text);
         Assert.Empty(w.Errors);
     }
 
