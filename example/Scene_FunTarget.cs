@@ -50,6 +50,7 @@ public static class Scene_FunTarget
         Toggle ac = B.Add<Toggle>("Toggle_AC", root);
         ac.isOn = false;
         B.Set(m, "Toggle_AC", ac);
+        ac.onValueChanged.AddListener(m.AC);
         m.SpinDimondAnimator = B.Add<Animator>("SpinDimond", root);
         m.SpinDimondAnimator.enabled = false;
 
@@ -68,6 +69,7 @@ public static class Scene_FunTarget
 
         m.BTN_BET = B.Button("BTN_BET", root, m.BET_SEND);
         m.BTN_CLEAR = B.Button("BTN_CLEAR", root, m.CLICK_CLEAR);
+        B.Button("BTN_REPET", root, m.CLICK_REPET);
         m.BTN_CENCEL_BET = B.Button("BTN_CENCEL_BET", root, m.CLICK_CENCEL_BET);
         B.Button("BTN_CLOSE", root, m.CLOSE_GAME);
         B.Button("BTN_INFO", root, info.CLICK_GAME_HISTORY);

@@ -56,6 +56,14 @@ public class Fun_Manager : MonoBehaviour
         SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_GAME_INFO(true));
     }
 
+    /// <summary>
+    /// As on the horse table: the toggle's current state is what gets sent.
+    /// </summary>
+    public void AC(bool ac)
+    {
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_AUTO_ON_OFF(Toggle_AC.isOn));
+    }
+
     #region GAME STATE
     /// <summary>
     /// Rebuilds the table for a round that is already running, from the server's snapshot.
@@ -239,6 +247,12 @@ public class Fun_Manager : MonoBehaviour
             }
             TxtPlayChips.text = total.ToString();
         }
+    }
+
+    public void CLICK_REPET()
+    {
+        HR_SoundManager.Inst.PlaySFX(0);
+        SocketHandler.Inst.SendData(SocketEventManager.Inst.FUN_REPEAT_BET());
     }
 
     public void CLICK_CLEAR()

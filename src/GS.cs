@@ -16,7 +16,7 @@ public class GS : MonoBehaviour
     // Print a ticket for every bet placed.
     public bool Print_V = true;
     // Fun Target: send the board by itself in the last 10 seconds when nothing was bet.
-    public bool Last_10Sec_Bet = false;
+    public bool Last_10Sec_Bet = true;
 
     void Awake()
     {

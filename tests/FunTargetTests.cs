@@ -60,7 +60,6 @@ public class FunTargetTests
         Assert.True(w.Until(() => M.TxtAdminText.text == "Place your chips"));
         Assert.True(w.Until(() => Open(w), 200));
         Assert.Equal("Timer Strarted 13", M.TxtAdminText.text + " " + Txt("Txt_Timer"));
-        GS.Inst.Last_10Sec_Bet = true;
         w.Do("press Chip_20", "press Number_2");
         Assert.True(w.Until(() => Txt("Txt_Timer") == "10"));
         Assert.True(Locked(w));
@@ -143,6 +142,31 @@ public class FunTargetTests
     }
 
     [Fact]
+    public void AutoClaimToggleAndRepeatReachTheServer()
+    {
+        using World w = Sit(0.2, 2, 0.5, 1);
+        w.Do("press BTN_REPET");
+        Assert.True(w.Until(() => GameObject.Find("Txt_MSG_Title") != null && Txt("Txt_MSG_Title") == "REPEAT BET ERROR"));
+        Assert.Equal("No previous bet to repeat", Txt("Txt_MSG_Message"));
+        w.Do("press BTN_MSG_OK", "toggle Toggle_AC");
+        Assert.True(w.Until(() => Open(w), 100));
+        w.Do("press Chip_10");
+        for (int i = 0; i < 10; i++)
+            w.Do("press Number_" + i);
+        w.Do("press BTN_BET");
+        Assert.True(w.Until(() => M.Take, 200));
+        double won = M.TotalWin_Chips;
+        Assert.True(w.Until(() => M.TxtTotalBalance.text == (900 + won).ToString()));
+        // The next round: repeat charges the same board again; its ticket carries no AC of its own,
+        // so only the toggle's request to the server pays its win without a claim.
+        Assert.True(w.Until(() => Open(w), 100));
+        w.Do("press BTN_REPET");
+        Assert.True(w.Until(() => M.TxtTotalBalance.text == (800 + won).ToString()));
+        Assert.True(w.Until(() => double.Parse(M.TxtTotalBalance.text) > 800 + won, 100));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
     public void RulesSlotPerNumberLockFromTenAndStakeWithinBalance()
     {
         using World w = Sit(60, 20);
@@ -159,7 +183,9 @@ public class FunTargetTests
         Assert.True(Open(w));
         Assert.True(w.Until(() => Txt("Txt_Timer") == "9"));
         Assert.True(Locked(w));
-        Assert.Equal("1000", Txt("Txt_Stake_1"));
+        // The board went by itself at ten seconds; this round is the test's own, so the server refuses it.
+        Assert.True(w.Until(() => GameObject.Find("Txt_MSG_Title") != null && Txt("Txt_MSG_Title") == "PLACE BET ERROR"));
+        Assert.Equal("0", Txt("Txt_Stake_1"));
         w.Send(Info("game_timer_start", 10, "4|1"));
         Assert.True(w.Until(() => M.GameID == "G7") && Locked(w) && M.TxtAdminText.text == "Timer Strarted");
     }
