@@ -285,6 +285,7 @@ namespace CasinoServer
                 case "AUTO_ON_OFF":
                     {
                         bool ac = B(data["auto_claim"]);
+                        Console.WriteLine(u.Name + ": " + en + " " + ac);
                         if (ac) u.AutoClaim.Add(t.P);
                         else u.AutoClaim.Remove(t.P);
                         Reply(c, reply, new JsonObject { ["ac"] = ac });
