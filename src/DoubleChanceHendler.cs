@@ -9,6 +9,24 @@ public class DoubleChanceHendler : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.TRIPLE_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.TRIPLE_CLOSE_GAME(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.TRIPLE_AUTO_ON_OFF(ac); }
+
+    /// <summary>
+    /// SocketEventManager has no TRIPLE_PLACE_BET builder, so the table builds its request itself,
+    /// as HR_Manager does: the chip on each key of the comma-joined card.
+    /// </summary>
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName)
+    {
+        JSONObject finalJson = new JSONObject();
+        JSONObject json = new JSONObject();
+
+        finalJson.AddField("en", "TRIPLE_PLACE_BET");
+        json.AddField("bet_value", betValue);
+        json.AddField("card", PlacedAllCardName);
+        finalJson.AddField("data", json);
+
+        return finalJson;
+    }
 }
 
 public class Tripple_GameInfoManager : Table_GameInfo

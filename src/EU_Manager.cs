@@ -9,6 +9,9 @@ public class EU_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.ROULETTE_EUROPEAN_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.ROULETTE_EUROPEAN_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.ROULETTE_EUROPEAN_AUTO_ON_OFF(ac); }
 }
 
 public class EU_GameInfo : Table_GameInfo

@@ -9,6 +9,9 @@ public class Lucky16_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.LUCKY_CARD_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.LUCKY_CARD_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.LUCKY_CARD_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.LUCKY_CARD_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.LUCKY_CARD_16_AUTO_ON_OFF(ac); }
 }
 
 public class Lucky16_GameInfo_Manager : Table_GameInfo

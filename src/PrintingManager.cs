@@ -400,7 +400,7 @@ public class PrintingManager : MonoBehaviour
         }
         TicketText.text += string.Format("  Terminal : " + terminal + "\n");
         TicketText.text += string.Format("  Ticket Id : " + ticketId + "\n");
-        TicketText.text += string.Format("  Draw Time : " + GS.Inst.PrintDrawTime + "\n");
+        TicketText.text += string.Format("  Draw Time : " + GS.Inst.PrintDrawTime.Replace("Draw Time :", "") + "\n");
         TicketText.text += string.Format("  Ticket Time : " + ticketTime.ToString() + "\n");
         // The value is rounded to a whole number for printing. Note that the newline is
         // concatenated into the argument, not into the format string.

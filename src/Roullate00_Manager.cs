@@ -9,6 +9,9 @@ public class Roullate00_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.ROULETTE_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.ROULETTE_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.ROULETTE_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.ROULETTE_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.ROULETTE_AUTO_ON_OFF(ac); }
 
     // The number the ball was last put on; WINNER_DECLARE puts it back there while Take is false.
     public string Win_wheel_Number = "";

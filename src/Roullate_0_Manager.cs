@@ -9,6 +9,9 @@ public class Roullate_0_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.ROULETTE0_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.ROULETTE0_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.ROULETTE0_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.LROULETTE0_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.ROULETTE0_AUTO_ON_OFF(ac); }
 
     // The last result, written by a claim.
     public string Win_wheel_Number = "";

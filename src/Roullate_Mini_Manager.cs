@@ -9,6 +9,9 @@ public class Roullate_Mini_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.ROULETTE_MINI_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.ROULETTE_MINI_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.ROULETTE_MINI_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.ROULETTE_MINI_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.ROULETTE_MINI_AUTO_ON_OFF(ac); }
 
     // The claim reply stores the last drawn number here.
     public string Win_wheel_Number = "";

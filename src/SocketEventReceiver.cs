@@ -482,6 +482,29 @@ public class SocketEventReceiver : MonoBehaviour
                 DoubleChanceHendler.Inst.TxtPlayChips.text = "0";
                 break;
 
+            //   TRIPLE_ALL_CLAIM
+            case "TRIPLE_ALL_CLAIM":
+                PreeLoader.Inst.Stop_Loader();
+                if (bool.Parse(e.GetField("err").ToString().Trim(trim_char_arr)))
+                {
+                    CommenMSG.Inst.MSG("TICKET ALL CLAIM ERROR", e.GetField("msg").ToString().Trim(trim_char_arr));
+                    break;
+                }
+                DoubleChanceHendler.Inst.BetPlaced = false;
+                Tripple_GameInfoManager.Inst.CLICK_GAME_HISTORY();
+                break;
+
+            //   TRIPLE_CANCEL_BET
+            case "TRIPLE_CANCEL_BET":
+                PreeLoader.Inst.Stop_Loader();
+                if (bool.Parse(e.GetField("err").ToString().Trim(trim_char_arr)))
+                {
+                    CommenMSG.Inst.MSG("GAME CANCEL ERROR", e.GetField("msg").ToString().Trim(trim_char_arr));
+                    break;
+                }
+                Tripple_GameInfoManager.Inst.CLICK_GAME_HISTORY();
+                break;
+
             //    GAME INFO
             case "TRIPLE_GAME_HISTORY":
                 if (bool.Parse(e.GetField("err").ToString().Trim(trim_char_arr)))

@@ -9,6 +9,10 @@ public class Sorat_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.LUCKY_SORAT_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.LUCKY_SORAT_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.LUCKY_SORAT_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.LUCKY_SORAT_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.LUCKY_SORAT_AUTO_ON_OFF(ac); }
+    internal override JSONObject CLAIM_TICKET_DATA(string ticketID) { return SocketEventManager.Inst.LUCKY_SORAT_CLAIM_TICKET(ticketID); }
 }
 
 public class Sorat_GameInfo : Table_GameInfo

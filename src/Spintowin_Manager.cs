@@ -9,6 +9,10 @@ public class Spintowin_Manager : Table_Manager
     private void Awake() { Inst = this; }
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.SINGLE_CHANCE_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.SINGLE_CHANCE_CLOSE_GAME(); }
+    protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.SINGLE_CHANCE_PLACE_BET(betValue, PlacedAllCardName); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.SINGLE_CHANCE_REPEAT_BET(); }
+    protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.SINGLE_CHANCE_AUTO_ON_OFF(ac); }
+    internal override JSONObject CLAIM_TICKET_DATA(string ticketID) { return SocketEventManager.Inst.SINGLE_CHANCE_CLAIM_TICKET(ticketID); }
 }
 
 public class Spintowin_GameInfo : Table_GameInfo

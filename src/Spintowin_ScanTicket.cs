@@ -2,13 +2,14 @@ using TMPro;
 using UnityEngine;
 
 /// <summary>
-/// The Spin To Win twin of HR_Scen_Ticket: a scanned ticket is claimed as soon as its 10
-/// characters have arrived.
+/// The Spin To Win and Sorat twin of HR_Scen_Ticket: a scanned ticket is claimed as soon as its 10
+/// characters have arrived, through its table's claim request.
 /// </summary>
 public class Spintowin_ScanTicket : MonoBehaviour
 {
     public static Spintowin_ScanTicket Inst;
     public TMP_InputField Input_Claim_Ticket;
+    public Table_Manager Table;
 
     private void Awake()
     {
@@ -24,7 +25,7 @@ public class Spintowin_ScanTicket : MonoBehaviour
         }
         if (Input_Claim_Ticket.text.Length == 10)
         {
-            SocketHandler.Inst.SendData(SocketEventManager.Inst.SINGLE_CHANCE_CLAIM_TICKET(Input_Claim_Ticket.text));
+            SocketHandler.Inst.SendData(Table.CLAIM_TICKET_DATA(Input_Claim_Ticket.text));
             Input_Claim_Ticket.text = "";
         }
     }

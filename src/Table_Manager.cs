@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using TMPro;
 using UnityEngine;
 using UnityEngine.UI;
@@ -5,8 +6,8 @@ using UnityEngine.UI;
 /// <summary>
 /// What every one of the ten other tables does with its round, as HR_Manager does on the horse
 /// table: joins from the server's snapshot, counts down the round message and the betting time,
-/// shows the spin result and the winner, and redraws the board. Each table's manager holds its
-/// own Inst and what differs: its GAME_INFO and CLOSE_GAME requests and its extras.
+/// shows the spin result and the winner, redraws the board and sends the bets marked on it. Each
+/// table's manager holds its own Inst and what differs: its requests and its extras.
 /// </summary>
 public abstract class Table_Manager : MonoBehaviour
 {
@@ -25,7 +26,13 @@ public abstract class Table_Manager : MonoBehaviour
     [Header("Winner screen")]
     [SerializeField] private GameObject WinnerScreen;
     [SerializeField] private TextMeshProUGUI Txt_WinnerCard, Txt_WinAmount;
+
+    [Header("Board")]
+    [SerializeField] private Toggle Toggle_AC;
 #pragma warning restore 0649
+    public int Selected_Bet_Amount = 10;
+    // The bet keys marked on the board; BET_SEND stakes the chip on each.
+    public List<string> Marked_Keys = new List<string>();
     public string GameID = "";
     // win_card is "card|x": the card (number, name or card key) and its multiplier.
     public string Win_Card = "";
@@ -41,6 +48,12 @@ public abstract class Table_Manager : MonoBehaviour
 
     protected abstract JSONObject GAME_INFO_DATA();
     protected abstract JSONObject CLOSE_GAME_DATA();
+    protected abstract JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName);
+    protected abstract JSONObject AUTO_ON_OFF_DATA(bool ac);
+    // DoubleChance has no repeat, and no BTN_REPET on its board.
+    protected virtual JSONObject REPEAT_BET_DATA() { return null; }
+    // Spin To Win and Sorat claim a scanned ticket through Spintowin_ScanTicket.
+    internal virtual JSONObject CLAIM_TICKET_DATA(string ticketID) { return null; }
 
     protected void Start()
     {
@@ -135,6 +148,7 @@ public abstract class Table_Manager : MonoBehaviour
         TxtGameID.text = "GAME ID : " + GameID;
         BetPlaced = false;
         TotalPlay_Chips = 0;
+        Marked_Keys.Clear();
         TxtPlayChips.text = "0";
         MAIN_TIMER(int.Parse(GET(data, "timer")));
     }
@@ -209,6 +223,65 @@ public abstract class Table_Manager : MonoBehaviour
         TotalWin_Chips = double.Parse(GET(data, "total_win_amount"));
         TxtWinChips.text = TotalWin_Chips.ToString();
         Txt_WinAmount.text = "YOU WON " + GET(data, "win_amount");
+    }
+    #endregion
+
+    #region Chips and bet Button
+    /// <summary>
+    /// As on the horse table: the toggle's current state is what gets sent.
+    /// </summary>
+    public void AC(bool ac)
+    {
+        SocketHandler.Inst.SendData(AUTO_ON_OFF_DATA(Toggle_AC.isOn));
+    }
+    public void SELECT_CHIP(int value)
+    {
+        Selected_Bet_Amount = value;
+        SHOW_STAKE();
+    }
+
+    /// <summary>
+    /// Marks a bet key; the play field shows the stake about to be sent.
+    /// </summary>
+    public void MARK_KEY(string key)
+    {
+        if (!Marked_Keys.Contains(key))
+        {
+            Marked_Keys.Add(key);
+        }
+        SHOW_STAKE();
+    }
+    void SHOW_STAKE()
+    {
+        if (Marked_Keys.Count > 0)
+        {
+            TxtPlayChips.text = (Selected_Bet_Amount * Marked_Keys.Count).ToString();
+        }
+    }
+
+    public void CLICK_CLEAR()
+    {
+        Marked_Keys.Clear();
+        TxtPlayChips.text = "0";
+    }
+
+    /// <summary>
+    /// Sends the chip on every marked key, the keys joined by commas, then unmarks them. With
+    /// nothing marked nothing is sent.
+    /// </summary>
+    public void BET_SEND()
+    {
+        if (Marked_Keys.Count == 0)
+        {
+            return;
+        }
+        SocketHandler.Inst.SendData(PLACE_BET_DATA(Selected_Bet_Amount, string.Join(",", Marked_Keys)));
+        Marked_Keys.Clear();
+    }
+
+    public void CLICK_REPET()
+    {
+        SocketHandler.Inst.SendData(REPEAT_BET_DATA());
     }
     #endregion
 

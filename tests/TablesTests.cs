@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using System.Text.RegularExpressions;
 using TMPro;
 using UnityEngine;
@@ -14,27 +13,28 @@ public class TablesTests
     static string Nums(int n) => string.Join(",", Enumerable.Range(0, n));
     static string Cards(int hi) => string.Join(",", from s in "cfkl" from i in Enumerable.Range(11, hi - 10) select s + "-" + i);
 
-    // scene -> (prefix of the info panel's replies, bet builder, a bet on every outcome)
-    static readonly Dictionary<string, (string P, string Bet, string All)> T = new Dictionary<string, (string, string, string)>
+    // scene -> (prefix of the info panel's replies, a bet on every outcome)
+    static readonly Dictionary<string, (string P, string All)> T = new Dictionary<string, (string, string)>
     {
-        ["16LuckyCards"] = ("LUCKY_CARD_16_", "LUCKY_CARD_PLACE_BET", Cards(14)),
-        ["12LuckyCards"] = ("LUCKY_CARD_12_", "LUCKY_CARD_12_PLACE_BET", Cards(13)),
-        ["DoubleChance"] = ("TRIPLE_", "TRIPLE_PLACE_BET", Nums(10)),
-        ["Roulate_00"] = ("ROULETTE_", "ROULETTE_PLACE_BET", Nums(37) + ",00"),
-        ["Roulate_0"] = ("ROULETTE_ZERO_", "ROULETTE0_PLACE_BET", Nums(37)),
-        ["Roulate_Mini"] = ("ROULETTE_ZERO_3D_", "ROULETTE_MINI_PLACE_BET", Nums(37)),
-        ["European_Roullate"] = ("ROULETTE_EUROPEAN_", "ROULETTE_EUROPEAN_PLACE_BET", Nums(37)),
-        ["SpinToWin"] = ("SINGLE_CHANCE_", "SINGLE_CHANCE_PLACE_BET", Nums(10)),
-        ["Sorat"] = ("LUCKY_SORAT_", "LUCKY_SORAT_PLACE_BET", "Amrela,Ball,Sun,Lamp,Cow,WatterDoll,Kite,Gariyo,Rose,Butterfly,Egle,Rebit"),
-        ["UndeBahar"] = ("ANDAR_BAHAR_", "ANDAR_BAHAR_PLACE_BET", "A,B"),
+        ["16LuckyCards"] = ("LUCKY_CARD_16_", Cards(14)),
+        ["12LuckyCards"] = ("LUCKY_CARD_12_", Cards(13)),
+        ["DoubleChance"] = ("TRIPLE_", Nums(10)),
+        ["Roulate_00"] = ("ROULETTE_", Nums(37) + ",00"),
+        ["Roulate_0"] = ("ROULETTE_ZERO_", Nums(37)),
+        ["Roulate_Mini"] = ("ROULETTE_ZERO_3D_", Nums(37)),
+        ["European_Roullate"] = ("ROULETTE_EUROPEAN_", Nums(37)),
+        ["SpinToWin"] = ("SINGLE_CHANCE_", Nums(10)),
+        ["Sorat"] = ("LUCKY_SORAT_", "Amrela,Ball,Sun,Lamp,Cow,WatterDoll,Kite,Gariyo,Rose,Butterfly,Egle,Rebit"),
+        ["UndeBahar"] = ("ANDAR_BAHAR_", "A,B"),
     };
 
-    /// <summary>Sends 10 on each key through the table's bet builder (internal; DoubleChance has none, so its JSON).</summary>
-    static void Bet(string scene, string keys)
+    /// <summary>Bets 10 on each key through the table's board: the chip, the keys, BTN_BET.</summary>
+    static void Bet(World w, string keys)
     {
-        string b = T[scene].Bet;
-        SocketHandler.Inst.SendData(b == "TRIPLE_PLACE_BET" ? new JSONObject("{\"en\":\"TRIPLE_PLACE_BET\",\"data\":{\"bet_value\":10,\"card\":\"" + keys + "\"}}")
-            : (JSONObject)typeof(SocketEventManager).GetMethod(b, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(SocketEventManager.Inst, new object[] { 10, keys }));
+        w.Do("press Chip_10");
+        foreach (string key in keys.Split(','))
+            w.Do("press " + key);
+        w.Do("press BTN_BET");
     }
 
     static Table_Manager M => Object.FindObjectsOfType<Table_Manager>().FirstOrDefault();
@@ -69,7 +69,7 @@ public class TablesTests
         Assert.StartsWith("Draw Time :", m.Txt_DROW_TIME.text);
         Assert.True(w.Until(() => m.TxtAdminText.text == "Place your chips" && Scale("WinnerScreen") == 0));
         Assert.True(w.Until(() => m.TxtAdminText.text == "Timer Strarted" && m.TxtTimer.text == "2", 60));
-        Bet(scene, T[scene].All);
+        Bet(w, T[scene].All);
         int staked = 10 * T[scene].All.Split(',').Length;
         string balance = (1000 - staked).ToString();
         Assert.True(w.Until(() => m.TxtAdminText.text == "Bet successfully placed" && m.TxtTotalBalance.text == balance));
@@ -92,7 +92,7 @@ public class TablesTests
     [Theory]
     [InlineData("16LuckyCards", "k-13", "KS")]
     [InlineData("12LuckyCards", "k-13", "♠\uFE0FK")]
-    [InlineData("DoubleChance", "1-2", "12")]
+    [InlineData("DoubleChance", "7", "7")]
     [InlineData("Roulate_00", "Red_Chokadi", "RD")]
     [InlineData("Roulate_0", "7", "7")]
     [InlineData("Roulate_Mini", "Black_Chokadi", "BD")]
@@ -108,11 +108,11 @@ public class TablesTests
         Table_GameInfo info = Info;
         string p = T[scene].P;
         // Before the betting time the server refuses the bet.
-        Bet(scene, key);
+        Bet(w, key);
         Assert.True(w.Until(() => Txt("Txt_MSG_Title") == "PLACE BET ERROR"));
         w.Do("press BTN_MSG_OK");
         Assert.True(w.Until(() => m.TxtAdminText.text == "Timer Strarted"));
-        Bet(scene, key);
+        Bet(w, key);
         Assert.True(w.Until(() => m.TxtAdminText.text == "Bet successfully placed" && !PrintingManager.Instance.IsInvoking("PrintFiles")));
         w.Do("press BTN_INFO");
         Assert.True(w.Until(() => Txt("ROW_1/Txt_Played") == "10" && info.SelectedRow_DATA_ID != ""));
@@ -123,22 +123,21 @@ public class TablesTests
             string printed = PrintingManager.Instance.TicketText.text;
             Assert.Contains("Ticket Id : " + ticket + "\n", printed);
             Assert.Matches("\n  " + Regex.Escape(label) + " +10", printed);
+            Assert.Matches("\n  Draw Time : \\d\\d:\\d\\d\n", printed);
         }
         w.Do("press BTN_REPORT");
         Assert.True(w.Until(() => Txt("ROW_1/TxtName") == "retailer1" && Txt("ROW_1/TxtPlay") == "10"));
-        // The first commit's receiver has no TRIPLE_CANCEL_BET nor TRIPLE_ALL_CLAIM case.
-        bool triple = scene == "DoubleChance";
-        if (!triple)
-        {
-            w.Do("press BTN_HISTORY");
-            Assert.True(w.Until(() => Txt("ROW_1/Txt_Status") == ""));
-            w.Do("press BTN_CANCEL");
-            Assert.True(w.Until(() => Txt("ROW_1/Txt_Status") == "Canceled" && m.TxtTotalBalance.text == "1000"));
-        }
+        w.Do("press BTN_HISTORY");
+        Assert.True(w.Until(() => Txt("ROW_1/Txt_Status") == ""));
+        w.Do("press BTN_CANCEL");
+        Assert.True(w.Until(() => Txt("ROW_1/Txt_Status") == "Canceled" && m.TxtTotalBalance.text == "1000" && GameObject.Find("Loader_Panel") == null));
+        w.Do("press BTN_ALL_CLAIM");
+        Assert.True(w.Until(() => Txt("Txt_MSG_Message") == "No winning ticket to claim" && GameObject.Find("Loader_Panel") == null));
+        w.Do("press BTN_MSG_OK");
         Table_Result_Spinner s = Object.FindObjectsOfType<Table_Result_Spinner>().FirstOrDefault();
         if (s != null) s.Ball.localPosition = Vector3.zero;
         string last = string.Join(",", Enumerable.Range(0, 10).Select(i => i == 4 ? "'k-13|A|10:04'" : "'9|1|10:0" + i + "'"));
-        foreach (string op in triple ? new[] { "CLAIM" } : new[] { "CLAIM", "ALL_CLAIM" })
+        foreach (string op in new[] { "CLAIM", "ALL_CLAIM" })
         {
             // Each claim reply reloads the history into the panel.
             w.Do("press BTN_INFO_CLOSE");
@@ -151,6 +150,53 @@ public class TablesTests
         if (m is UB_Manager ub) Assert.Equal("k-13", ub.Center_WinCardImage.sprite.name);
         w.Do("press BTN_CLOSE");
         Assert.True(w.Until(() => SceneManager.GetActiveScene().name == "Home"));
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void BoardSendsTheChipOnTheMarkedKeysOnly()
+    {
+        using World w = new World(5, 30);
+        w.Sit("Roulate_00");
+        Table_Manager m = M;
+        // The play field shows the stake about to be sent; a key is marked once.
+        w.Do("press Chip_50", "press 7", "press Red_Chokadi", "press 7");
+        Assert.Equal("100", m.TxtPlayChips.text);
+        w.Do("press Chip_20");
+        Assert.Equal("40", m.TxtPlayChips.text);
+        // Unmarked, nothing goes: before the betting time the server would refuse whatever came.
+        w.Do("press BTN_CLEAR", "press BTN_BET");
+        Assert.Equal("0", m.TxtPlayChips.text);
+        Assert.False(w.Until(() => Txt("Txt_MSG_Title") != null, 1));
+        w.Do("press 00", "press BTN_BET");
+        Assert.True(w.Until(() => Txt("Txt_MSG_Title") == "PLACE BET ERROR" && Txt("Txt_MSG_Message") == "Betting time is over"));
+        Assert.Empty(m.Marked_Keys);
+        Assert.Empty(w.Errors);
+    }
+
+    [Fact]
+    public void SoratScanClaimsAWonTicketRepeatChargesAgainAndAutoClaimPays()
+    {
+        using World w = new World(0.5, 3, 0.3, 1);
+        w.Sit("Sorat");
+        Table_Manager m = M;
+        Assert.True(w.Until(() => m.TxtAdminText.text == "Timer Strarted", 60));
+        Bet(w, T["Sorat"].All);
+        Assert.True(w.Until(() => m.TxtAdminText.text == "Bet successfully placed" && m.TxtTotalBalance.text == "880"));
+        string id = Regex.Match(PrintingManager.Instance.TicketText.text, @"Ticket Id : (\w+)").Groups[1].Value;
+        Assert.True(w.Until(() => m.Take, 60));
+        double won = m.TotalWin_Chips;
+        string game = m.GameID;
+        w.Do("type Input_Claim_Ticket ABCDEFGHIJ");
+        Assert.True(w.Until(() => Txt("Txt_MSG_Title") == "TICKET CLAIM ERROR" && Txt("Txt_MSG_Message") == "Ticket not found"));
+        w.Do("press BTN_MSG_OK", "type Input_Claim_Ticket " + id);
+        Assert.True(w.Until(() => m.TxtTotalBalance.text == (880 + won).ToString()));
+        // The next round: the repeat's ticket carries no auto claim of its own, so only the
+        // toggle's request pays its win without a claim.
+        Assert.True(w.Until(() => m.GameID != game, 60));
+        w.Do("toggle Toggle_AC", "press BTN_REPET");
+        Assert.True(w.Until(() => m.TxtTotalBalance.text == (760 + won).ToString()));
+        Assert.True(w.Until(() => double.Parse(m.TxtTotalBalance.text) > 760 + won, 200));
         Assert.Empty(w.Errors);
     }
 
@@ -247,7 +293,7 @@ public class TablesTests
         w.Sit("SpinToWin");
         Table_Manager m = M;
         Assert.True(w.Until(() => m.TxtAdminText.text == "Timer Strarted", 60));
-        Bet("SpinToWin", Nums(10));
+        Bet(w, Nums(10));
         Assert.True(w.Until(() => m.Take, 60));
         TMP_InputField scan = w.Find<TMP_InputField>("Input_Claim_Ticket");
         Assert.True(scan.isFocused);
