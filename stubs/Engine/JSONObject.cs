@@ -17,11 +17,6 @@ public class JSONObject
     bool b, isInt;
 
     public JSONObject() { }
-    public JSONObject(Type t)
-    {
-        type = t;
-        if (t == Type.OBJECT || t == Type.ARRAY) { list = new List<JSONObject>(); keys = new List<string>(); }
-    }
 
     /// <summary>Parses json; text that is not JSON gives a null (and a log line), as the original does.</summary>
     public JSONObject(string json)
@@ -76,24 +71,13 @@ public class JSONObject
     }
     public void AddField(string name, string val) { AddField(name, val == null ? new JSONObject() : StringObject(val)); }
     public void AddField(string name, int val) { AddField(name, Number(val, true)); }
-    public void AddField(string name, float val) { AddField(name, Number(double.Parse(val.ToString("R", CultureInfo.InvariantCulture), CultureInfo.InvariantCulture), false)); }
-    public void AddField(string name, double val) { AddField(name, Number(val, false)); }
     public void AddField(string name, bool val) { AddField(name, new JSONObject { type = Type.BOOL, b = val }); }
-
-    public void Add(JSONObject obj)
-    {
-        if (type != Type.ARRAY) Become(Type.ARRAY);
-        list.Add(obj ?? new JSONObject());
-    }
-    public void Add(string val) { Add(StringObject(val)); }
-    public void Add(int val) { Add(Number(val, true)); }
 
     public JSONObject GetField(string name)
     {
         int i = type == Type.OBJECT ? keys.IndexOf(name) : -1;
         return i < 0 ? null : list[i];
     }
-    public bool HasField(string name) { return GetField(name) != null; }
     public JSONObject this[string name] { get { return GetField(name); } }
     public JSONObject this[int index] { get { return list[index]; } }
     public int Count { get { return list == null ? 0 : list.Count; } }

@@ -28,7 +28,6 @@ namespace UnityEngine
         public override int GetHashCode() { return id; }
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
-        public static T Instantiate<T>(T original) where T : Object { return Instantiate(original, null); }
         public static T Instantiate<T>(T original, Transform parent) where T : Object
         {
             GameObject src = original as GameObject ?? (original as Component)?.gameObject;
@@ -110,13 +109,6 @@ namespace UnityEngine
             return default(T);
         }
         public T[] GetComponents<T>() { return comps.FindAll(c => c is T && !c.destroyed).ConvertAll(c => (T)(object)c).ToArray(); }
-        /// <summary>Depth first, active objects only.</summary>
-        public T GetComponentInChildren<T>()
-        {
-            foreach (Transform t in transform.Tree())
-                if (t.gameObject.activeInHierarchy && t.gameObject.GetComponent<T>() is T c) return c;
-            return default(T);
-        }
         public T AddComponent<T>() where T : Component
         {
             var c = (T)Activator.CreateInstance(typeof(T), true);
@@ -147,9 +139,7 @@ namespace UnityEngine
         public GameObject gameObject { get { return go; } }
         public Transform transform { get { return go.transform; } }
         public override string name { get { return go.name; } set { go.name = value; } }
-        public string tag { get { return go.tag; } set { go.tag = value; } }
         public T GetComponent<T>() { return go.GetComponent<T>(); }
-        public T GetComponentInChildren<T>() { return go.GetComponentInChildren<T>(); }
     }
 
     public class Behaviour : Component
@@ -187,7 +177,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() { PlayerLoop.invokes.RemoveAll(c => c.b == this); }
         public void CancelInvoke(string methodName) { PlayerLoop.invokes.RemoveAll(c => c.b == this && c.method == methodName); }
-        public bool IsInvoking() { return PlayerLoop.invokes.Exists(c => c.b == this); }
         public bool IsInvoking(string methodName) { return PlayerLoop.invokes.Exists(c => c.b == this && c.method == methodName); }
 
         public Coroutine StartCoroutine(IEnumerator routine)
@@ -207,24 +196,18 @@ namespace UnityEngine
     }
 
     public class YieldInstruction { }
-    public sealed class WaitForSeconds : YieldInstruction
-    {
-        internal float seconds;
-        public WaitForSeconds(float seconds) { this.seconds = seconds; }
-    }
 
     public sealed class Coroutine : YieldInstruction
     {
         internal MonoBehaviour owner;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
-        internal double until;
         internal int frame;
         internal Coroutine waitFor;
         internal bool done;
 
         internal void Stop() { done = true; PlayerLoop.routines.Remove(this); }
 
-        internal bool Due { get { return (waitFor == null || waitFor.done) && PlayerLoop.frame >= frame && PlayerLoop.now >= until - PlayerLoop.Eps; } }
+        internal bool Due { get { return (waitFor == null || waitFor.done) && PlayerLoop.frame >= frame; } }
 
         internal void Advance()
         {
@@ -243,18 +226,16 @@ namespace UnityEngine
                 }
                 object y = top.Current;
                 waitFor = null;
-                until = 0;
                 frame = 0;
                 if (y is IEnumerator inner) { stack.Push(inner); continue; }
-                if (y is WaitForSeconds w) until = PlayerLoop.now + w.seconds;
-                else if (y is Coroutine c) waitFor = c;
+                if (y is Coroutine c) waitFor = c;
                 else frame = PlayerLoop.frame + 1;
                 return;
             }
         }
     }
 
-    public class Transform : Component, IEnumerable
+    public class Transform : Component
     {
         [NonSerialized] internal Transform _parent;
         [NonSerialized] internal List<Transform> children = new List<Transform>();
@@ -264,9 +245,7 @@ namespace UnityEngine
 
         public Transform parent { get { return _parent; } set { SetParent(value); } }
         internal Transform Root { get { Transform t = this; while (t._parent != null) t = t._parent; return t; } }
-        public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
-        public IEnumerator GetEnumerator() { return children.ToArray().GetEnumerator(); }
 
         public Vector3 lossyScale { get { return _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale); } }
         public Vector3 position
@@ -280,7 +259,6 @@ namespace UnityEngine
             }
         }
         /// <summary>Angles read back within [0, 360), as Unity gives them from its rotation.</summary>
-        public Vector3 localEulerAngles { get { return Norm(euler); } set { euler = value; } }
         public Vector3 eulerAngles
         {
             get { return Norm(_parent == null ? euler : _parent.eulerAngles + euler); }
@@ -334,9 +312,6 @@ namespace UnityEngine
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
     [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class HeaderAttribute : Attribute { public HeaderAttribute(string header) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field, AllowMultiple = true)] public class SpaceAttribute : Attribute { public SpaceAttribute() { } public SpaceAttribute(float height) { } }
-    [AttributeUsage(AttributeTargets.Field)] public class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int minLines, int maxLines) { } }
 
     /// <summary>
     /// Not Unity: the host side of the stand-in. Runs frames at a fixed game-time step, calls the
@@ -394,12 +369,6 @@ namespace UnityEngine
             Input.EndFrame();
             inFrame = false;
             SceneManager.LoadPending();
-        }
-
-        public static void Run(float gameSeconds)
-        {
-            double end = now + gameSeconds;
-            while (now < end - Eps) Frame();
         }
 
         public static bool RunUntil(Func<bool> cond, float maxGameSeconds, int sleepMsPerFrame = 0)

@@ -12,7 +12,6 @@ namespace UnityEngine
         public static float Distance(Vector2 a, Vector2 b) { return (float)Math.Sqrt((a.x - b.x) * (a.x - b.x) + (a.y - b.y) * (a.y - b.y)); }
         public static implicit operator Vector3(Vector2 v) { return new Vector3(v.x, v.y, 0); }
         public static implicit operator Vector2(Vector3 v) { return new Vector2(v.x, v.y); }
-        public override string ToString() { return FormattableString.Invariant($"({x:F2}, {y:F2})"); }
     }
 
     public struct Vector3
@@ -64,9 +63,8 @@ namespace UnityEngine
     public static class Random
     {
         static readonly System.Random rng = new System.Random();
-        /// <summary>Integers: max excluded. Floats: max included.</summary>
+        /// <summary>Integers: max excluded.</summary>
         public static int Range(int min, int max) { return max <= min ? min : rng.Next(min, max); }
-        public static float Range(float min, float max) { return min + (float)rng.NextDouble() * (max - min); }
     }
 
     public struct Keyframe

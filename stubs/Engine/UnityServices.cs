@@ -20,17 +20,12 @@ namespace UnityEngine
         public static void LogError(object message) { Console.WriteLine("Error: " + message); Application.Raise(message + "", LogType.Error); }
     }
 
-    public enum LogType { Error, Assert, Warning, Log, Exception }
+    public enum LogType { Error, Log }
 
     public enum KeyCode
     {
-        None = 0, Backspace = 8, Tab = 9, Return = 13, Escape = 27, Space = 32,
-        Alpha0 = 48, Alpha1, Alpha2, Alpha3, Alpha4, Alpha5, Alpha6, Alpha7, Alpha8, Alpha9,
-        A = 97, B, C, D, E, F, G, H, I, J, K, L, M, N, O, P, Q, R, S, T, U, V, W, X, Y, Z, Delete = 127,
-        KeypadEnter = 271, UpArrow = 273, DownArrow, RightArrow, LeftArrow,
-        F1 = 282, F2, F3, F4, F5, F6, F7, F8, F9, F10, F11, F12,
-        RightShift = 303, LeftShift, RightControl, LeftControl, RightAlt, LeftAlt,
-        Mouse0 = 323, Mouse1, Mouse2
+        RightShift = 303, LeftShift, RightControl, LeftControl,
+        Mouse0 = 323
     }
 
     /// <summary>Input fed by the host (SetMousePosition/SetMouseButton/SetKey); edges last one frame.</summary>
@@ -42,7 +37,6 @@ namespace UnityEngine
         public static Vector3 mousePosition { get; private set; }
         public static bool GetKey(KeyCode key) { return held.Contains(key); }
         public static bool GetKeyDown(KeyCode key) { return down.Contains(key); }
-        public static bool GetMouseButton(int button) { return GetKey(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonDown(int button) { return GetKeyDown(KeyCode.Mouse0 + button); }
         public static bool GetMouseButtonUp(int button) { return up.Contains(KeyCode.Mouse0 + button); }
 
@@ -177,12 +171,6 @@ namespace UnityEngine
         static readonly Dictionary<string, object> prefs = new Dictionary<string, object>();
         static T Get<T>(string key, T def) { return prefs.TryGetValue(key, out object v) && v is T t ? t : def; }
         public static string GetString(string key, string defaultValue = "") { return Get(key, defaultValue); }
-        public static int GetInt(string key, int defaultValue = 0) { return Get(key, defaultValue); }
-        public static float GetFloat(string key, float defaultValue = 0f) { return Get(key, defaultValue); }
-        public static void SetString(string key, string value) { prefs[key] = value; }
-        public static void SetInt(string key, int value) { prefs[key] = value; }
-        public static void SetFloat(string key, float value) { prefs[key] = value; }
-        public static bool HasKey(string key) { return prefs.ContainsKey(key); }
         public static void DeleteAll() { prefs.Clear(); }
     }
 
@@ -250,23 +238,19 @@ namespace UnityEngine
 
     public sealed class AudioClip : Object
     {
-        internal float length;
         public static AudioClip Create(string name, int lengthSamples, int channels, int frequency, bool stream)
         {
-            return new AudioClip { name = name, length = (float)lengthSamples / frequency };
+            return new AudioClip { name = name };
         }
     }
 
-    /// <summary>Plays nothing; a clip "plays" for its length of game time.</summary>
+    /// <summary>Plays nothing.</summary>
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
         public bool mute;
-        double started = double.NaN;
-        public bool isPlaying { get { return clip != null && PlayerLoop.now - started < clip.length; } }
-        public void Play() { started = PlayerLoop.now; }
-        public void Stop() { started = double.NaN; }
-        public void PlayOneShot(AudioClip oneShot) { }
+        public void Play() { }
+        public void Stop() { }
     }
 
     /// <summary>Animates nothing.</summary>
@@ -281,13 +265,12 @@ namespace UnityEngine.SceneManagement
     public struct Scene
     {
         public string name { get; internal set; }
-        public int buildIndex { get; internal set; }
     }
 
     public static class SceneManager
     {
         static readonly List<(string name, Action build)> scenes = new List<(string, Action)>();
-        static Scene active = new Scene { name = "", buildIndex = -1 };
+        static Scene active = new Scene { name = "" };
         static int pending = -1;
         static bool loading;
         internal static bool building;
@@ -337,7 +320,7 @@ namespace UnityEngine.SceneManagement
                 pending = -1;
                 foreach (GameObject go in PlayerLoop.gos.ToArray())
                     if (!go.destroyed && go.transform.parent == null && !go.keep && !go.asset) PlayerLoop.DestroyNow(go);
-                active = new Scene { name = scenes[index].name, buildIndex = index };
+                active = new Scene { name = scenes[index].name };
                 building = true;
                 scenes[index].build();
                 building = false;
@@ -350,7 +333,7 @@ namespace UnityEngine.SceneManagement
 
         internal static void Clear()
         {
-            active = new Scene { name = "", buildIndex = -1 };
+            active = new Scene { name = "" };
             pending = -1;
         }
     }

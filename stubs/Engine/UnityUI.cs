@@ -110,9 +110,7 @@ namespace UnityEngine.UI
     public class InputField : Selectable
     {
         public class OnChangeEvent : UnityEvent<string> { }
-        public class SubmitEvent : UnityEvent<string> { }
         public OnChangeEvent onValueChanged = new OnChangeEvent();
-        public SubmitEvent onEndEdit = new SubmitEvent();
         string _text = "";
         public string text
         {
@@ -144,6 +142,5 @@ namespace TMPro
         static TMP_InputField focused;
         public bool isFocused { get { return focused == this && isActiveAndEnabled; } }
         public void Select() { focused = this; }
-        public void ActivateInputField() { focused = this; }
     }
 }

@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-    public enum EaseType { linear, easeInQuad, easeOutQuad, easeInOutQuad, easeInCubic, easeOutCubic, easeInOutCubic, easeInExpo, easeOutExpo, easeInOutExpo, easeInBack, easeOutBack, easeInOutBack, spring }
+    public enum EaseType { easeOutExpo }
 
     Vector3 from, to;
     float time = 1f, delay, elapsed;
@@ -55,29 +55,9 @@ public class iTween : MonoBehaviour
 
     static float Ease(EaseType e, float t)
     {
-        const float s = 1.70158f, s2 = s * 1.525f;
         switch (e)
         {
-            case EaseType.easeInQuad: return t * t;
-            case EaseType.easeOutQuad: return t * (2 - t);
-            case EaseType.easeInOutQuad: return t < 0.5f ? 2 * t * t : -1 + (4 - 2 * t) * t;
-            case EaseType.easeInCubic: return t * t * t;
-            case EaseType.easeOutCubic: return 1 + (t - 1) * (t - 1) * (t - 1);
-            case EaseType.easeInOutCubic: return t < 0.5f ? 4 * t * t * t : 1 + 4 * (t - 1) * (t - 1) * (t - 1);
-            case EaseType.easeInExpo: return t <= 0 ? 0 : (float)Math.Pow(2, 10 * (t - 1));
             case EaseType.easeOutExpo: return t >= 1 ? 1 : 1 - (float)Math.Pow(2, -10 * t);
-            case EaseType.easeInOutExpo:
-                if (t <= 0 || t >= 1) return t;
-                return t < 0.5f ? (float)Math.Pow(2, 20 * t - 10) / 2 : (2 - (float)Math.Pow(2, -20 * t + 10)) / 2;
-            case EaseType.easeInBack: return t * t * ((s + 1) * t - s);
-            case EaseType.easeOutBack: t -= 1; return t * t * ((s + 1) * t + s) + 1;
-            case EaseType.easeInOutBack:
-                t *= 2;
-                if (t < 1) return t * t * ((s2 + 1) * t - s2) / 2;
-                t -= 2;
-                return (t * t * ((s2 + 1) * t + s2) + 2) / 2;
-            case EaseType.spring:
-                return (float)(Math.Sin(t * Math.PI * (0.2 + 2.5 * t * t * t)) * Math.Pow(1 - t, 2.2) + t) * (1 + 1.2f * (1 - t));
             default: return t;
         }
     }

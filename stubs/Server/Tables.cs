@@ -33,7 +33,7 @@ namespace CasinoServer
         public int SpeedSent, SpeedCount;
         public List<string> Last = new List<string>(); // "card|x|HH:mm" (UndeBahar "centre|side|HH:mm"), newest last
 
-        static readonly string[] Ops = { "GAME_INFO", "PLACE_BET", "REPEAT_BET", "CLAIM_TICKET", "CLAIM", "ALL_CLAIM", "CLOSE_GAME", "GAME_HISTORY", "GAME_REPORT", "REPORT", "CANCEL_BET", "AUTO_ON_OFF", "CASH_IN", "CASH_OUT", "JOINED_USER_LISTS", "RESULT_HISTORY", "TREND_REPORTS", "LUCKY_USERS_HISTORY", "JACKPORT_USER_LISTS", "ONLINE_USERS_HISTORY", "CHAT" };
+        static readonly string[] Ops = { "GAME_INFO", "PLACE_BET", "REPEAT_BET", "CLAIM_TICKET", "CLAIM", "ALL_CLAIM", "CLOSE_GAME", "GAME_HISTORY", "GAME_REPORT", "REPORT", "CANCEL_BET", "AUTO_ON_OFF" };
         static readonly string[] AltOps = { "CANCEL_BET", "GAME_HISTORY", "REPORT", "CLAIM", "ALL_CLAIM", "AUTO_ON_OFF" };
 
         /// <summary>The reply event name the receiver handles for this table and operation.</summary>
