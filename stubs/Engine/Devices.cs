@@ -51,6 +51,7 @@ public class CalendarController : MonoBehaviour
     public void PickDay(int day)
     {
         DateTime now = DateTime.Now;
+        if (day > DateTime.DaysInMonth(now.Year, now.Month)) return;
         target.text = new DateTime(now.Year, now.Month, day).ToString("d/M/yyyy", CultureInfo.InvariantCulture);
         _calendarPanel.SetActive(false);
     }
