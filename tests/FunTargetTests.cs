@@ -29,6 +29,15 @@ public class FunTargetTests
     static float Slot(int n) => (n + 9) % 10 * 36;
     static bool AtSlot(int n) => System.Math.Abs(Fun_Spinner.Inst.Spin_Rect.eulerAngles.z - Slot(n)) < 0.1f;
 
+    /// <summary>Stakes 10 on every number and sends the board: a ticket that always wins.</summary>
+    static void BetOnEveryNumber(World w)
+    {
+        w.Do("press Chip_10");
+        for (int i = 0; i < 10; i++)
+            w.Do("press Number_" + i);
+        w.Do("press BTN_BET");
+    }
+
     [Fact]
     public void JoinsFromSnapshotInBettingSpinningAndResultStates()
     {
@@ -116,10 +125,7 @@ public class FunTargetTests
     {
         using World w = Sit(0.2, 1, 0.5);
         Assert.True(w.Until(() => Open(w), 100));
-        w.Do("press Chip_10");
-        for (int i = 0; i < 10; i++)
-            w.Do("press Number_" + i);
-        w.Do("press BTN_BET");
+        BetOnEveryNumber(w);
         Assert.True(w.Until(() => M.Take, 200));
         string won = M.TxtWinChips.text;
         Assert.Equal("YOU WON " + won, Txt("Txt_WinAmount"));
@@ -150,10 +156,7 @@ public class FunTargetTests
         Assert.Equal("No previous bet to repeat", Txt("Txt_MSG_Message"));
         w.Do("press BTN_MSG_OK", "toggle Toggle_AC");
         Assert.True(w.Until(() => Open(w), 100));
-        w.Do("press Chip_10");
-        for (int i = 0; i < 10; i++)
-            w.Do("press Number_" + i);
-        w.Do("press BTN_BET");
+        BetOnEveryNumber(w);
         Assert.True(w.Until(() => M.Take, 200));
         double won = M.TotalWin_Chips;
         Assert.True(w.Until(() => M.TxtTotalBalance.text == (900 + won).ToString()));

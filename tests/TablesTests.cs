@@ -84,6 +84,9 @@ public class TablesTests
         Assert.True(m.Win_Card != "" && m.TxtResult.text.StartsWith(m.Win_Card));
         Assert.True(w.Until(() => m.Take && Scale("WinnerScreen") == 1, 60));
         Assert.Equal(m.TxtResult.text, Txt("Txt_WinnerCard"));
+        // The round ends with the ball on the drawn number.
+        Table_Result_Spinner s = Object.FindObjectsOfType<Table_Result_Spinner>().FirstOrDefault();
+        if (s != null) Assert.Equal(s.Wheel.Find(m.Win_Card).localPosition, s.Ball.localPosition);
         Assert.True(m.TotalWin_Chips > 0 && m.TxtWinChips.text == m.TotalWin_Chips.ToString());
         Assert.Equal("YOU WON " + m.TotalWin_Chips, Txt("Txt_WinAmount"));
         Assert.Empty(w.Errors);

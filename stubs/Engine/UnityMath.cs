@@ -1,4 +1,4 @@
-// Stands in for Unity's value types and math helpers (UnityEngine): Vector2/3, Color/Color32, Rect,
+// Stands in for Unity's value types and math helpers (UnityEngine): Vector2/3, Color/Color32,
 // Mathf, Random, AnimationCurve/Keyframe.
 using System;
 
