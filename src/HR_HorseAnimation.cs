@@ -3,6 +3,7 @@ using UnityEngine;
 /// <summary>
 /// One horse in its lane. The server's speed (1-5) sets the horse's place in the pack: it runs
 /// forward or drops back toward Speed * Pack_Gap, so 5, the winner, pulls ahead of every other.
+/// Its number adds a small spread (under one Pack_Gap), so no two horses of one speed share a place.
 /// </summary>
 public class HR_HorseAnimation : MonoBehaviour
 {
@@ -13,6 +14,7 @@ public class HR_HorseAnimation : MonoBehaviour
     public bool Is_Running;
 
     [SerializeField] private float Pack_Gap = 60f;
+    [SerializeField] private float Number_Gap = 4f;
     // How quickly the horse closes on its new place, per second.
     [SerializeField] private float Catch_Rate = 3f;
 
@@ -20,7 +22,7 @@ public class HR_HorseAnimation : MonoBehaviour
     {
         if (!Is_Running) return;
         Vector3 pos = transform.localPosition;
-        pos.x += (My_Speed * Pack_Gap - pos.x) * Mathf.Min(1f, Catch_Rate * Time.deltaTime);
+        pos.x += (My_Speed * Pack_Gap + MyNo * Number_Gap - pos.x) * Mathf.Min(1f, Catch_Rate * Time.deltaTime);
         transform.localPosition = pos;
     }
 

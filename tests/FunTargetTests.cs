@@ -157,7 +157,9 @@ public class FunTargetTests
         w.Do("press BTN_MSG_OK", "toggle Toggle_AC");
         Assert.True(w.Until(() => Open(w), 100));
         BetOnEveryNumber(w);
-        Assert.True(w.Until(() => M.Take, 200));
+        // Auto claim has paid the win, so no ticket waits to be taken.
+        Assert.True(w.Until(() => M.TotalWin_Chips > 0, 200));
+        Assert.False(M.Take);
         double won = M.TotalWin_Chips;
         Assert.True(w.Until(() => M.TxtTotalBalance.text == (900 + won).ToString()));
         // The next round: repeat charges the same board again; its ticket carries no AC of its own,

@@ -175,7 +175,7 @@ namespace CasinoServer
                 List<Ticket> mine = Tickets.Where(x => x.Table == t && x.GameId == t.GameId && x.User == c.User && x.Status != 1).ToList();
                 if (mine.Count == 0) continue;
                 long win = mine.Sum(x => x.Win);
-                if (win > 0) Reply(c, t.P + "WIN", Result(t, new JsonObject { ["win_amount"] = win, ["total_win_amount"] = win, ["take"] = true }));
+                if (win > 0) Reply(c, t.P + "WIN", Result(t, new JsonObject { ["win_amount"] = win, ["total_win_amount"] = win, ["take"] = Unclaimed(t, c.User) }));
                 else if (t.Lose != null) Reply(c, t.P + t.Lose, Result(t, new JsonObject { ["win_amount"] = 0, ["total_win_amount"] = 0, ["take"] = false }));
             }
             foreach (User u in paid) Wallet(u);
@@ -328,11 +328,14 @@ namespace CasinoServer
             Reply(c, reply, new JsonObject
             {
                 ["ticket_id"] = string.Join(",", k.Select(x => x.Id)), ["game_id"] = k[0].GameId, ["win_amount"] = win, ["total_win_amount"] = win,
-                ["win"] = win, ["total_bet"] = k.Sum(x => x.Bet), ["take"] = Tickets.Any(x => x.Table == t && x.User == u && x.Status == 2),
+                ["win"] = win, ["total_bet"] = k.Sum(x => x.Bet), ["take"] = Unclaimed(t, u),
                 ["last_win_cards"] = LastCards(t),
             });
             Wallet(u);
         }
+
+        /// <summary>Whether a won ticket of this user at this table still waits to be claimed.</summary>
+        bool Unclaimed(Table t, User u) => Tickets.Any(x => x.Table == t && x.User == u && x.Status == 2);
 
         static JsonObject TicketJson(Ticket k)
         {
