@@ -100,6 +100,10 @@ public class HR_GameInfo_Manager : MonoBehaviour
     void Destroyee_junk()
     {
         HR_EventSetup.Inst.EVENT_SYSTEM_CLEAR();
+        // The stored row data goes with the rows, so Reprint, Claim and Cancel act only on a
+        // listed row.
+        RePrintData = RePrint_ReportData = null;
+        SelectedRow_DATA_ID = SelectedRow_DATA_TicketID = "";
 
         for (int i = 0; i < JunkList.Count; i++)
         {
@@ -205,13 +209,15 @@ public class HR_GameInfo_Manager : MonoBehaviour
         HR_SoundManager.Inst.PlaySFX(0);
         // Reprint does nothing unless printing is enabled. On the report tab it prints the stored
         // report entry and returns. On the history tab it prints only when SET_DetailsPAGE has
-        // stored non-empty data.
+        // stored non-empty data. With nothing stored the loader is hidden again; after a print,
+        // PrintFiles hides it.
         if (GS.Inst.Print_V == true)
         {
             PreeLoader.Inst.Show();
-            if (OpenedHistory == false) { PrintingManager.Instance.GenerateFileForPrint_REPORT(RePrint_ReportData); return; }
+            if (OpenedHistory == false) { if (RePrint_ReportData != null) PrintingManager.Instance.GenerateFileForPrint_REPORT(RePrint_ReportData); else PreeLoader.Inst.Stop_Loader(); return; }
 
             if (RePrintData != null && RePrintData.ToString() != "") PrintingManager.Instance.GetTicketDataForPrint(RePrintData);
+            else PreeLoader.Inst.Stop_Loader();
         }
     }
 

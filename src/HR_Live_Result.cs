@@ -63,11 +63,11 @@ public class HR_Live_Result : MonoBehaviour
             }
             // Sorted in ascending order, so index 0 holds the smallest distance to the finish
             // line, which belongs to the current leader.
-            System.Array.Sort(array);
+            System.Array.Sort(array, 0, HR_Manager.Inst.All_Hore_Animation.Count);
 
             for (int i = 0; i < HR_Manager.Inst.All_Hore_Animation.Count; i++)
             {
-                for (int j = 0; j < array.Length; j++)
+                for (int j = 0; j < HR_Manager.Inst.All_Hore_Animation.Count; j++)
                 {
                     // A horse's rank is found by comparing floats for an exact match with its own
                     // distance, and the card at that rank shows it. MyNo is 1-based while the

@@ -49,9 +49,9 @@ public class PrintingManager : MonoBehaviour
         var createdAt = ticketData.GetField("createdAt").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         var gameId = ticketData.GetField("game_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
         var ticketId = ticketData.GetField("ticket_id").ToString().Trim(Casino_Config.Inst.trim_char_arry);
-        // float.Parse follows the current culture, so the decimal separator in the data must match
-        // it.
-        var totalBetAmount = float.Parse(ticketData.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry));
+        // The amount is read with a dot as decimal separator, as the server sends it, whatever the
+        // machine's culture.
+        var totalBetAmount = float.Parse(ticketData.GetField("total_bet_amount").ToString().Trim(Casino_Config.Inst.trim_char_arry), System.Globalization.CultureInfo.InvariantCulture);
 
         // An empty key means "no bet here" to the layout loops in GenerateFileForPrint. Clearing
         // both arrays keeps bets from the previous ticket off this one. Both arrays must hold at
@@ -563,7 +563,7 @@ public class PrintingManager : MonoBehaviour
                     {
                         space = eightSpace;
                     }
-                    if (betsPositionsKeys[i].Length > 10)
+                    if (betsPositionsKeys[i].Length > 9)
                     {
                         space = moreSpace;
                     }
@@ -604,6 +604,7 @@ public class PrintingManager : MonoBehaviour
 
         Debug.Log(barcodePath + "\\barPlay" + currticketId + ".png");
         SaveTextureAsPNG(Tex2D, barcodePath + "\\barPlay" + currticketId + ".png");
+        Destroy(Tex2D);
 
         TicketText.text = "";
         Item1.text = "";
@@ -633,6 +634,8 @@ public class PrintingManager : MonoBehaviour
         // The image height passed to the printer is 11 per text line. For example, 30 lines give
         // 330. Adding lines to TicketText grows the printed area in proportion.
         smartPrinter.PrintDocument(TicketText.text, Application.dataPath + "\\StreamingAssets\\logo.png", 400, barcodePath + "\\barPlay" + currticketId + ".png", (_lineCount * 11), 35, 7);
+        // The print is done: a reprint's loader goes.
+        PreeLoader.Inst.Stop_Loader();
     }
     public void PrintBarcode()
     {
@@ -644,7 +647,7 @@ public class PrintingManager : MonoBehaviour
         Debug.Log(argument);
         try
         {
-            Process p = new Process();
+            using Process p = new Process();
             p.StartInfo.CreateNoWindow = true;
             p.StartInfo.UseShellExecute = false;
             p.StartInfo.FileName = "mspaint.exe";
@@ -669,6 +672,7 @@ public class PrintingManager : MonoBehaviour
 
         Debug.Log(barcodePath + "\\barPlay" + currticketId + ".png");
         SaveTextureAsPNG(Tex2D, barcodePath + "\\barPlay" + currticketId + ".png");
+        Destroy(Tex2D);
         GenerateFileForPrint(ticketId, betPoints, terminal, ticketTime);
     }
     /// <summary>
@@ -688,6 +692,7 @@ public class PrintingManager : MonoBehaviour
         _texture.Apply();
         Debug.Log(destTex.width + " : " + destTex.height);
         byte[] _bytes = destTex.EncodeToPNG();
+        Destroy(destTex);
         File.WriteAllBytes(_fullPath, _bytes);
         Debug.Log(_bytes.Length / 1024 + "Kb was saved as: " + _fullPath);
         Debug.Log("BRESPONSE RECIEVED 1");
