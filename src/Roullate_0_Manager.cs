@@ -10,7 +10,7 @@ public class Roullate_0_Manager : Table_Manager
     protected override JSONObject GAME_INFO_DATA() { return SocketEventManager.Inst.ROULETTE0_GAME_INFO(true); }
     protected override JSONObject CLOSE_GAME_DATA() { return SocketEventManager.Inst.ROULETTE0_CLOSE_GAME(); }
     protected override JSONObject PLACE_BET_DATA(int betValue, string PlacedAllCardName) { return SocketEventManager.Inst.ROULETTE0_PLACE_BET(betValue, PlacedAllCardName); }
-    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.LROULETTE0_REPEAT_BET(); }
+    protected override JSONObject REPEAT_BET_DATA() { return SocketEventManager.Inst.ROULETTE0_REPEAT_BET(); }
     protected override JSONObject AUTO_ON_OFF_DATA(bool ac) { return SocketEventManager.Inst.ROULETTE0_AUTO_ON_OFF(ac); }
 
     // The last result, written by a claim.

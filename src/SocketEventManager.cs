@@ -624,10 +624,7 @@ public class SocketEventManager : MonoBehaviour
 
         return finalJson;
     }
-    /// <summary>
-    /// The extra leading L appears only in the method name. The event is ROULETTE_ZERO_REPEAT_BET.
-    /// </summary>
-    internal JSONObject LROULETTE0_REPEAT_BET()
+    internal JSONObject ROULETTE0_REPEAT_BET()
     {
         JSONObject finalJson = new JSONObject();
 
