@@ -1,15 +1,11 @@
 using System;
 using UnityEngine;
 using System.IO;
-using System.Text;
 using TMPro;
-using System.Security.Cryptography;
 using UnityEngine.SceneManagement;
 using System.Diagnostics;
 using Debug = UnityEngine.Debug;
-using ZXing.QrCode;
 using ZXing;
-using ZXing.OneD;
 using ZXing.Common;
 
 
@@ -600,7 +596,7 @@ public class PrintingManager : MonoBehaviour
         // The report always uses this fixed id, so its barcode file is overwritten on each report.
         // PrintFiles then finds it through the same path pattern.
         currticketId = "AAA122AA";
-        Texture2D Tex2D = generateQR(currticketId);
+        Texture2D Tex2D = generateBarcode(currticketId);
 
         Debug.Log(barcodePath + "\\barPlay" + currticketId + ".png");
         SaveTextureAsPNG(Tex2D, barcodePath + "\\barPlay" + currticketId + ".png");
@@ -668,7 +664,7 @@ public class PrintingManager : MonoBehaviour
         // Must be set before the PNG is saved. PrintFiles rebuilds the barcode path from
         // currticketId, so both paths have to name the same file.
         currticketId = ticketId;
-        Texture2D Tex2D = generateQR(ticketId);
+        Texture2D Tex2D = generateBarcode(ticketId);
 
         Debug.Log(barcodePath + "\\barPlay" + currticketId + ".png");
         SaveTextureAsPNG(Tex2D, barcodePath + "\\barPlay" + currticketId + ".png");
@@ -684,7 +680,7 @@ public class PrintingManager : MonoBehaviour
         Debug.Log(_texture.width + " : " + _texture.height);
         // Crops a 155×50 block starting 50 pixels in from the left of the 256×50 barcode texture.
         // Since 50 + 155 = 205 ≤ 256, the block stays inside the source. Changing the texture size
-        // in generateQR without updating these numbers can push the block out of bounds.
+        // in generateBarcode without updating these numbers can push the block out of bounds.
         Color[] pixels = _texture.GetPixels(50, 0, 155, 50);
         Texture2D destTex = new Texture2D(155, 50);
         destTex.SetPixels(pixels);
@@ -700,12 +696,11 @@ public class PrintingManager : MonoBehaviour
     }
     private static Color32[] Encode(string textForEncoding, int width, int height)
     {
-        // CODE_128 is a one-dimensional barcode. Only the Height and Width from the option object
-        // are used here.
+        // CODE_128 is a one-dimensional barcode; only its Height and Width are set.
         var writer = new BarcodeWriter
         {
             Format = BarcodeFormat.CODE_128,
-            Options = new QrCodeEncodingOptions
+            Options = new EncodingOptions
             {
                 Height = height,
                 Width = width
@@ -713,7 +708,7 @@ public class PrintingManager : MonoBehaviour
         };
         return writer.Write(textForEncoding);
     }
-    public Texture2D generateQR(string text)
+    public Texture2D generateBarcode(string text)
     {
         // Encode is asked for exactly width × height pixels (256 × 50 = 12800). SetPixels32 needs
         // the array length to match the texture, so these two sizes must stay in step.
