@@ -24,7 +24,7 @@ public static class Scene_Tables
     static readonly string[] Wheel_0 = "0 32 15 19 4 21 2 25 17 34 6 27 13 36 11 30 8 23 10 5 24 16 33 1 20 14 31 9 22 18 29 7 28 12 35 3 26".Split(' ');
 
     // Bet keys, as the ticket printer reads them: cards are suit (c, f, k, l) and rank, the roulettes
-    // number keys and the named bets of Replace_Key_Roullete00, Sorat the names of Replace_Key.
+    // number keys and the named bets of Replace_Key_Roullete00, Sorat the names of Replace_Key_Sorat.
     static string[] Cards(int hi) => "cfkl".SelectMany(suit => Enumerable.Range(11, hi - 10).Select(n => suit + "-" + n)).ToArray();
     static string[] Numbers(int count, params string[] more) => Enumerable.Range(0, count).Select(n => n.ToString()).Concat(more).ToArray();
     static readonly string[] Roulette = Numbers(37, "Red_Chokadi", "Black_Chokadi", "2To1_FirstRow", "2To1_SecondRow", "2To1_ThirdRow");

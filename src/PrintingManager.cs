@@ -92,7 +92,7 @@ public class PrintingManager : MonoBehaviour
 
                 // Gives the rank followed by the suit letter, for example "13" in suit "k" prints
                 // as "KS".
-                betsPositionsKeys[i] = (c_name + c_type).ToString();
+                betsPositionsKeys[i] = c_name + c_type;
                 betsPositionsBets[i] = ticketData.GetField("card_details")[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
             }
         }
@@ -123,7 +123,7 @@ public class PrintingManager : MonoBehaviour
 
                 // This game puts the suit symbol before the rank. U+FE0F asks for the emoji form
                 // of the symbol, so the key is two characters longer than it looks.
-                betsPositionsKeys[i] = (c_type + c_name).ToString();
+                betsPositionsKeys[i] = c_type + c_name;
                 betsPositionsBets[i] = ticketData.GetField("card_details")[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
             }
         }
@@ -156,7 +156,7 @@ public class PrintingManager : MonoBehaviour
             GS.Inst.PrintDrawTime = Sorat_Manager.Inst.Txt_DROW_TIME.text;
             for (int i = 0; i < ticketData.GetField("card_details").keys.Count; i++)
             {
-                string Sp_card = Replace_Key(ticketData.GetField("card_details").keys[i]);
+                string Sp_card = Replace_Key_Sorat(ticketData.GetField("card_details").keys[i]);
 
                 betsPositionsKeys[i] = Sp_card;
                 betsPositionsBets[i] = ticketData.GetField("card_details")[i].ToString().Trim(Casino_Config.Inst.trim_char_arry);
@@ -265,40 +265,40 @@ public class PrintingManager : MonoBehaviour
     /// <summary>
     /// Maps these game keys to a numbered display name. Any unknown key passes through unchanged.
     /// </summary>
-    string Replace_Key(string key)
+    string Replace_Key_Sorat(string key)
     {
-        string horse = "";
+        string label = "";
         switch (key)
         {
             case "Amrela":
-                horse = "1 UMBRELLA"; break;
+                label = "1 UMBRELLA"; break;
             case "Ball":
-                horse = "2 FOOTBALL"; break;
+                label = "2 FOOTBALL"; break;
             case "Sun":
-                horse = "3 SUN"; break;
+                label = "3 SUN"; break;
             case "Lamp":
-                horse = "4 PANTI"; break;
+                label = "4 PANTI"; break;
             case "Cow":
-                horse = "5 OX"; break;
+                label = "5 OX"; break;
             case "WatterDoll":
-                horse = "6 BUCKET"; break;
+                label = "6 BUCKET"; break;
             case "Kite":
-                horse = "7 KITE"; break;
+                label = "7 KITE"; break;
             case "Gariyo":
-                horse = "8 SPINNING TOP"; break;
+                label = "8 SPINNING TOP"; break;
             case "Rose":
-                horse = "9 ROSE"; break;
+                label = "9 ROSE"; break;
             case "Butterfly":
-                horse = "10 BUTTERFLY"; break;
+                label = "10 BUTTERFLY"; break;
             case "Egle":
-                horse = "11 EAGLE"; break;
+                label = "11 EAGLE"; break;
             case "Rebit":
-                horse = "12 RABBIT"; break;
+                label = "12 RABBIT"; break;
             default:
-                horse = key;
+                label = key;
                 break;
         }
-        return horse;
+        return label;
     }
     /// <summary>
     /// Shortens long roulette bet names so they fit the two-column layout. Keys not listed are
@@ -306,24 +306,24 @@ public class PrintingManager : MonoBehaviour
     /// </summary>
     string Replace_Key_Roullete00(string key)
     {
-        string horse = "";
+        string label = "";
         switch (key)
         {
             case "Red_Chokadi":
-                horse = "RD"; break;
+                label = "RD"; break;
             case "Black_Chokadi":
-                horse = "BD"; break;
+                label = "BD"; break;
             case "2To1_FirstRow":
-                horse = "2T1_FR"; break;
+                label = "2T1_FR"; break;
             case "2To1_SecondRow":
-                horse = "2T1_SR"; break;
+                label = "2T1_SR"; break;
             case "2To1_ThirdRow":
-                horse = "2T1_TR"; break;
+                label = "2T1_TR"; break;
             default:
-                horse = key;
+                label = key;
                 break;
         }
-        return horse;
+        return label;
     }
     /// <summary>
     /// Every text field is reset first, so nothing from a previous ticket or report is left in the
@@ -474,9 +474,9 @@ public class PrintingManager : MonoBehaviour
                 {
 
 
-                    // The padding is chosen by the length of the mapped name from Replace_Key, for
-                    // example "9 ROSE" (6 characters) gets four spaces. Names longer than 6
-                    // characters all get two.
+                    // The padding is chosen by the length of the mapped name from
+                    // Replace_Key_Sorat, for example "9 ROSE" (6 characters) gets four spaces.
+                    // Names longer than 6 characters all get two.
                     if (betsPositionsKeys[i].Length == 3)
                     {
                         space = oneSpace;
