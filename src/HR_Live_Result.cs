@@ -41,7 +41,7 @@ public class HR_Live_Result : MonoBehaviour
     /// One distance per horse, with room for 12. Only the first All_Hore_Animation.Count slots are
     /// written each frame.
     /// </summary>
-    public float[] array = new float[12];
+    public float[] Sorted_Distances = new float[12];
 
     void Update()
     {
@@ -57,13 +57,13 @@ public class HR_Live_Result : MonoBehaviour
 
             for (int i = 0; i < HR_Manager.Inst.All_Hore_Animation.Count; i++)
             {
-                float V = Vector2.Distance(HR_Manager.Inst.All_Hore_Animation[i].transform.localPosition, Line_End_obj.transform.localPosition);
-                HR_Manager.Inst.All_Hore_Animation[i].Win_Distance = V;
-                array[i] = V;
+                float distance = Vector2.Distance(HR_Manager.Inst.All_Hore_Animation[i].transform.localPosition, Line_End_obj.transform.localPosition);
+                HR_Manager.Inst.All_Hore_Animation[i].Win_Distance = distance;
+                Sorted_Distances[i] = distance;
             }
             // Sorted in ascending order, so index 0 holds the smallest distance to the finish
             // line, which belongs to the current leader.
-            System.Array.Sort(array, 0, HR_Manager.Inst.All_Hore_Animation.Count);
+            System.Array.Sort(Sorted_Distances, 0, HR_Manager.Inst.All_Hore_Animation.Count);
 
             for (int i = 0; i < HR_Manager.Inst.All_Hore_Animation.Count; i++)
             {
@@ -72,7 +72,7 @@ public class HR_Live_Result : MonoBehaviour
                     // A horse's rank is found by comparing floats for an exact match with its own
                     // distance, and the card at that rank shows it. MyNo is 1-based while the
                     // cards take a 0-based index.
-                    if (array[j].Equals(HR_Manager.Inst.All_Hore_Animation[i].Win_Distance))
+                    if (Sorted_Distances[j].Equals(HR_Manager.Inst.All_Hore_Animation[i].Win_Distance))
                     {
                         Live_result_Card[j].SET_HIST_CARD_DATA(HR_Manager.Inst.All_Hore_Animation[i].MyNo - 1);
                         if (j == 0)

@@ -57,9 +57,9 @@ public class HR_SoundManager : MonoBehaviour
     /// <summary>
     /// The spin source is not muted here.
     /// </summary>
-    public void MuteUnmuteAudio(bool tag)
+    public void MuteUnmuteAudio(bool mute)
     {
-        BGAudio.mute = tag;
-        SFXAudio.mute = tag;
+        BGAudio.mute = mute;
+        SFXAudio.mute = mute;
     }
 }

@@ -31,13 +31,13 @@ public class HR_Winner_Hendler : MonoBehaviour
         Txt_Win_Amount.text = "YOU WON 0";
         HR_Manager.Inst.TxtWinChips.text = "0";
         // "win_card" holds "horse|multiplier"; horse is 1-based, multiplier index is 0-based.
-        string[] winCars = data["win_card"].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
-        int horse1 = int.Parse(winCars[0]);
-        int xvalueIndex = int.Parse(winCars[1]);
+        string[] winCard = data["win_card"].ToString().Trim(Casino_Config.Inst.trim_char_arry).Split('|');
+        int horseNo = int.Parse(winCard[0]);
+        int xvalueIndex = int.Parse(winCard[1]);
         // Horse 1 maps to sprite and name index 0, so a horse of 0 or above the list sizes throws.
-        IMG_Winner_Horse_Pic.sprite = Winner_Horse_SP[horse1 - 1];
-        IMG_WinnerLine_SS.sprite = WinnerLine_Horse_SP[horse1 - 1];
-        Txt_WinnerName.text = HR_Manager.Inst.Horse_Name_List[horse1 - 1];
+        IMG_Winner_Horse_Pic.sprite = Winner_Horse_SP[horseNo - 1];
+        IMG_WinnerLine_SS.sprite = WinnerLine_Horse_SP[horseNo - 1];
+        Txt_WinnerName.text = HR_Manager.Inst.Horse_Name_List[horseNo - 1];
         IMG_X_Value.sprite = HR_Manager.Inst.List_History_Xvalue_SP[xvalueIndex];
         // The screen is shown by scale one and hidden by scale zero, not by deactivation.
         transform.localScale = Vector3.one;
