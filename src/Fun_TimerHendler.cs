@@ -95,7 +95,7 @@ public class Fun_TimerHendler : MonoBehaviour
         }
         else
         {
-            TXT_Timer_Counter.text = 0.ToString();
+            TXT_Timer_Counter.text = "0";
             CancelInvoke("Time_Count");
         }
 
@@ -103,7 +103,7 @@ public class Fun_TimerHendler : MonoBehaviour
     public void reset_turn_timer()
     {
         CancelInvoke("Time_Count");
-        TXT_Timer_Counter.text = 0.ToString();
+        TXT_Timer_Counter.text = "0";
         Timer_flag = false;
         check = false;
         Current_Ammount = 0f;

@@ -53,7 +53,7 @@ public class HR_Bet_HightLight : MonoBehaviour
         }
         else if (float.Parse(HR_Manager.Inst.TxtTotalBalance.text) > 0 && float.Parse(HR_Manager.Inst.TxtTotalBalance.text) >= HR_Manager.Inst.Selected_Bet_Amount)
         {
-            Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) + HR_Manager.Inst.Selected_Bet_Amount).ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + HR_Manager.Inst.Selected_Bet_Amount).ToString();
             if (!HR_Manager.Inst.Play_Plus)
             {
                 HR_Manager.Inst.TxtPlayChips.text = "0";
@@ -71,8 +71,8 @@ public class HR_Bet_HightLight : MonoBehaviour
     {
         if (Txt_MyBet.text != "0")
         {
-            HR_Manager.Inst.TxtPlayChips.text = (int.Parse(HR_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text.ToString())).ToString();
-            HR_Manager.Inst.TxtTotalBalance.text = (float.Parse(HR_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text.ToString())).ToString();
+            HR_Manager.Inst.TxtPlayChips.text = (int.Parse(HR_Manager.Inst.TxtPlayChips.text) - int.Parse(Txt_MyBet.text)).ToString();
+            HR_Manager.Inst.TxtTotalBalance.text = (float.Parse(HR_Manager.Inst.TxtTotalBalance.text) + int.Parse(Txt_MyBet.text)).ToString();
             Txt_MyBet.text = "0";
             HR_Manager.Inst.Play_Plus = true;
         }
@@ -84,9 +84,9 @@ public class HR_Bet_HightLight : MonoBehaviour
     }
     public void ON_CLICK_RIGHT_MOUSE_BUTTON()
     {
-        if (Txt_MyBet.text != "0" && int.Parse(Txt_MyBet.text.ToString()) > HR_Manager.Inst.Selected_Bet_Amount)
+        if (Txt_MyBet.text != "0" && int.Parse(Txt_MyBet.text) > HR_Manager.Inst.Selected_Bet_Amount)
         {
-            Txt_MyBet.text = (int.Parse(Txt_MyBet.text.ToString()) - HR_Manager.Inst.Selected_Bet_Amount).ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) - HR_Manager.Inst.Selected_Bet_Amount).ToString();
             if (!HR_Manager.Inst.Play_Plus)
             {
                 HR_Manager.Inst.TxtPlayChips.text = "0";
@@ -117,8 +117,7 @@ public class HR_Bet_HightLight : MonoBehaviour
         }
         if (Txt_MyBet.text != "" && (float.Parse(HR_Manager.Inst.TxtTotalBalance.text) >= HR_Manager.Inst.Selected_Bet_Amount) && (float.Parse(HR_Manager.Inst.TxtTotalBalance.text) >= betAmount))
         {
-            int Dval = (int.Parse(Txt_MyBet.text) + betAmount);
-            Txt_MyBet.text = Dval.ToString();
+            Txt_MyBet.text = (int.Parse(Txt_MyBet.text) + betAmount).ToString();
             HR_Manager.Inst.TxtTotalBalance.text = ((float.Parse(HR_Manager.Inst.TxtTotalBalance.text)) - betAmount).ToString();
             HR_Manager.Inst.TxtPlayChips.text = (int.Parse(HR_Manager.Inst.TxtPlayChips.text) + betAmount).ToString();
         }
@@ -137,7 +136,6 @@ public class HR_Bet_HightLight : MonoBehaviour
         // Nothing happens when no last bet is stored or the balance cannot cover it.
         if (My_Last_BetValue!= string.Empty && (float.Parse(HR_Manager.Inst.TxtTotalBalance.text) >= int.Parse(My_Last_BetValue)))
         {
-            Txt_MyBet.text = "";
             // Replaces the box value rather than adding to it, while the full last value is added
             // to play chips.
             Txt_MyBet.text = My_Last_BetValue;

@@ -22,7 +22,7 @@ public class HR_GameInfo_Manager : MonoBehaviour
 
     JSONObject RePrintData,RePrint_ReportData;
 
-    [SerializeField] private UnityEngine.UI.ScrollRect Scroll_HistAndReport;
+    [SerializeField] private ScrollRect Scroll_HistAndReport;
     [SerializeField] private RectTransform Scroll_Content;
 
     private void Start()
@@ -243,7 +243,7 @@ public class HR_GameInfo_Manager : MonoBehaviour
     public void OPEN_FULL_DETAILS()
     {
         HR_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox").gameObject);
+        GS.Inst.iTwin_Open(GameObject.Find("FullDetailsBox"));
     }
     /// <summary>
     /// Stores Data as the ticket that a history-tab reprint will print. Amounts are shown as
@@ -263,7 +263,7 @@ public class HR_GameInfo_Manager : MonoBehaviour
     public void CLOSE_DETAILS_POP()
     {
         HR_SoundManager.Inst.PlaySFX(0);
-        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox").gameObject, 0.3f);
+        GS.Inst.iTwin_Close(GameObject.Find("FullDetailsBox"), 0.3f);
     }
 
     #endregion

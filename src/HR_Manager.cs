@@ -238,7 +238,7 @@ public class HR_Manager : MonoBehaviour
                 }
                 // Rejoin call to the timer: the time remaining, 90, and true. START_MAIN_TIMER
                 // uses 0, the timer and false.
-                HR_Timer_Hendler.Inst.StartTimerAnim((GameMainTimer), 90f, true);
+                HR_Timer_Hendler.Inst.StartTimerAnim(GameMainTimer, 90f, true);
                 break;
             case "start_race":
                 TxtAdminText.text = "Race started";
@@ -253,10 +253,10 @@ public class HR_Manager : MonoBehaviour
                 {
                     // GameMainTimer is used as an index into both rejoin position lists. Each list
                     // needs more entries than the largest race timer, or this throws.
-                    HR_GroundManager.Inst.SET_REJOIN_POSITION(Ground_Rejoin_PosX_List[(GameMainTimer)]);
+                    HR_GroundManager.Inst.SET_REJOIN_POSITION(Ground_Rejoin_PosX_List[GameMainTimer]);
                     START_RACE();
                     UPDATE_HORSE_SPEED(data.GetField("speed_info"));
-                    SET_HORSE_ON_GROUND((GameMainTimer));
+                    SET_HORSE_ON_GROUND(GameMainTimer);
                 }
                 break;
             case "winner_declare":
@@ -467,7 +467,7 @@ public class HR_Manager : MonoBehaviour
             if (AllBox_LIST[i].Txt_MyBet.text != "" && AllBox_LIST[i].Txt_MyBet.text != "0")
             {
                 // MY Bet on INNER data
-                BetObj.AddField(AllBox_LIST[i].myButtonName, (int.Parse(AllBox_LIST[i].Txt_MyBet.text)));
+                BetObj.AddField(AllBox_LIST[i].myButtonName, int.Parse(AllBox_LIST[i].Txt_MyBet.text));
 
                 AllBox_LIST[i].My_Last_BetValue = AllBox_LIST[i].Txt_MyBet.text;
                 Last_BETBOX_LIST.Add(AllBox_LIST[i]);
@@ -477,7 +477,7 @@ public class HR_Manager : MonoBehaviour
         // An empty JSONObject serialises as "null", which means no box had a bet.
         if (BetObj.ToString() != "null")
         {
-            return_obj.AddField("en", ("HORSE_RACING_PLACE_BET"));
+            return_obj.AddField("en", "HORSE_RACING_PLACE_BET");
             return_obj.AddField("_id", GS.Inst._userData.Id);
             inner_Data_obj.AddField("card_details", BetObj);
             return_obj.AddField("data", inner_Data_obj);
@@ -508,16 +508,7 @@ public class HR_Manager : MonoBehaviour
 
     private bool CHECK_AC()
     {
-        bool re_val = false;
-        if (Toggle_AC.isOn)
-        {
-            re_val = true;
-        }
-        else
-        {
-            re_val = false;
-        }
-        return re_val;
+        return Toggle_AC.isOn;
     }
     #region TIMER Function
     //==>TIMER Function
@@ -555,7 +546,7 @@ public class HR_Manager : MonoBehaviour
     void start_roundtimer()
     {
         RoundStartTimer--;
-        TxtAdminText.text = AdminMessage + " in " + RoundStartTimer; ;
+        TxtAdminText.text = AdminMessage + " in " + RoundStartTimer;
         if (RoundStartTimer <= 0)
         {
             TxtAdminText.text = "";
