@@ -52,14 +52,14 @@ public class HR_Bet_Selection : MonoBehaviour, IPointerEnterHandler, IPointerExi
         else
         {
             Selected = false;
-            transform.localScale = new Vector3(1f, 1f, 1f);
+            transform.localScale = Vector3.one;
         }
     }
 
     public void IM_NOT_SELECTED(string action)
     {
         Selected = false;
-        transform.localScale = new Vector3(1f, 1f, 1f);
+        transform.localScale = Vector3.one;
     }
 
     public void OnPointerEnter(PointerEventData eventData)

@@ -43,17 +43,17 @@ public class HR_GameInfo_Manager : MonoBehaviour
     {
         if (action == false)
         {
-            BTN_ALLCLAIM.transform.localScale = new Vector3(1, 1, 1);
-            BTN_DETAILS.transform.localScale = new Vector3(1, 1, 1);
-            BTN_CLAIM.transform.localScale = new Vector3(1, 1, 1);
-            BTN_CENCEL.transform.localScale = new Vector3(1, 1, 1);
+            BTN_ALLCLAIM.transform.localScale = Vector3.one;
+            BTN_DETAILS.transform.localScale = Vector3.one;
+            BTN_CLAIM.transform.localScale = Vector3.one;
+            BTN_CENCEL.transform.localScale = Vector3.one;
         }
         else
         {
-            BTN_ALLCLAIM.transform.localScale = new Vector3(0, 0, 0);
-            BTN_DETAILS.transform.localScale = new Vector3(0, 0, 0);
-            BTN_CLAIM.transform.localScale = new Vector3(0, 0, 0);
-            BTN_CENCEL.transform.localScale = new Vector3(0, 0, 0);
+            BTN_ALLCLAIM.transform.localScale = Vector3.zero;
+            BTN_DETAILS.transform.localScale = Vector3.zero;
+            BTN_CLAIM.transform.localScale = Vector3.zero;
+            BTN_CENCEL.transform.localScale = Vector3.zero;
         }
     }
 
@@ -113,7 +113,7 @@ public class HR_GameInfo_Manager : MonoBehaviour
     }
     void Scroll_START()
     {
-        Scroll_Content.anchoredPosition3D = new Vector3(0, 0, 0);
+        Scroll_Content.anchoredPosition3D = Vector3.zero;
         Scroll_HistAndReport.enabled = true;
     }
 
@@ -142,8 +142,8 @@ public class HR_GameInfo_Manager : MonoBehaviour
         OpenedHistory = true;
         BG_GAMEHISTORY.sprite = Select_HISTORY_REPORT_IMG;
         BG_GAMEREPORT.sprite = UN_Select_HISTORY_REPORT_IMG;
-        GameObject.Find("DetailsHeader_History").transform.localScale = new Vector3(1, 1, 1);
-        GameObject.Find("DetailsHeader_Report").transform.localScale = new Vector3(0, 0, 0);
+        GameObject.Find("DetailsHeader_History").transform.localScale = Vector3.one;
+        GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.zero;
         BUTON_HIDE(false);
     }
 
@@ -152,8 +152,8 @@ public class HR_GameInfo_Manager : MonoBehaviour
         OpenedHistory = false;
         BG_GAMEREPORT.sprite = Select_HISTORY_REPORT_IMG;
         BG_GAMEHISTORY.sprite = UN_Select_HISTORY_REPORT_IMG;
-        GameObject.Find("DetailsHeader_Report").transform.localScale = new Vector3(1, 1, 1);
-        GameObject.Find("DetailsHeader_History").transform.localScale = new Vector3(0, 0, 0);
+        GameObject.Find("DetailsHeader_Report").transform.localScale = Vector3.one;
+        GameObject.Find("DetailsHeader_History").transform.localScale = Vector3.zero;
         BUTON_HIDE(true);
     }
 

@@ -17,12 +17,12 @@ public class HR_Header_HistCard : MonoBehaviour
 
     public void OPEN_X_IMAGE(Sprite sprite_IMG)
     {
-        MyXImage.gameObject.transform.localScale = new Vector3(1, 1, 1);
+        MyXImage.transform.localScale = Vector3.one;
         MyXImage.sprite = sprite_IMG;
     }
     public void HIDE_X_IMAGE()
     {
-        MyXImage.gameObject.transform.localScale = new Vector3(0, 0, 0);
+        MyXImage.transform.localScale = Vector3.zero;
     }
 
 
