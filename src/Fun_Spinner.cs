@@ -14,7 +14,7 @@ public class Fun_Spinner : MonoBehaviour
     public RectTransform Spin_Rect;
     bool spinning;
     float anglePerItem;
-    int randomTime;
+    int spinTime;
     int itemNumber;
     public GameObject FunBallAnim_Object;
     int SpinIndex;
@@ -31,14 +31,14 @@ public class Fun_Spinner : MonoBehaviour
     {
         Fun_Manager.Inst.SpinDimondAnimator.enabled= true;
         FunBallAnim_Object.SetActive(true);
-        randomTime = time;
+        spinTime = time;
         itemNumber = Get_Actual_SpinValue(number);
         // Whole negative turns plus the slot angle. For example, time 3 and number 2 give slot 2,
         // so -3*360 + 2*18 = -1044 degrees.
-        float maxAngle = 360 * -randomTime + (itemNumber * anglePerItem);
+        float maxAngle = 360 * -spinTime + (itemNumber * anglePerItem);
         // Duration is not in seconds. Each frame adds maximumDeltaTime/1.5 to the timer, so the
         // length is counted in frames.
-        StartCoroutine(SpinTheWheel(15 * randomTime, maxAngle));
+        StartCoroutine(SpinTheWheel(15 * spinTime, maxAngle));
     }
     IEnumerator SpinTheWheel(float time, float maxAngle)
     {
